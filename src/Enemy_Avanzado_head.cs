@@ -1,0 +1,34 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Enemy_Avanzado_head : MonoBehaviour
+{
+	
+	public GameObject Zombie;
+	
+	public void Start (){
+		
+		// Uses the root object, so the head collider must sit under the root that holds
+		// Enemy_Avanzado_health and IA_Avanzada.
+		Zombie = transform.root.gameObject;
+	}
+	
+	public void Damage (int dmgHead){
+		
+		
+		// A head hit leaves shootgun as the previous hit set it, so the death reward follows that
+		// earlier hit's kind.
+		Zombie.GetComponent<Enemy_Avanzado_health>().health = Zombie.GetComponent<Enemy_Avanzado_health>().health - dmgHead;
+		StartCoroutine(Zombie.GetComponent<IA_Avanzada>().ShootHead());
+		
+		Debug.Log(dmgHead);
+	}
+	public void ShootgunDMG (int dmgHead){
+		
+		Zombie.GetComponent<Enemy_Avanzado_health>().shootgun = true;
+		Zombie.GetComponent<Enemy_Avanzado_health>().health = Zombie.GetComponent<Enemy_Avanzado_health>().health - dmgHead;	
+		StartCoroutine(Zombie.GetComponent<IA_Avanzada>().ShootGun());
+		
+		Debug.Log(dmgHead);
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Opens on trigger enter and closes on exit, but only for colliders tagged "Player" or
+/// "OpenDoors". Sound plays from this object; the animation runs on the root object, which needs
+/// clips with these exact names.
+/// </summary>
+[Serializable]
+public class Opern_Door_L : MonoBehaviour
+{
+	public AudioClip Close_Door;
+
+	public AudioClip Open_Door;
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (other.tag == "Player" || other.tag == "OpenDoors")
+		{
+			((AudioSource)GetComponent(typeof(AudioSource))).clip = Open_Door;
+			((AudioSource)GetComponent(typeof(AudioSource))).Play();
+			((Animation)((Component)transform.root).gameObject.GetComponent(typeof(Animation))).Play("Dorr_1_L_open");
+		}
+	}
+	public virtual void OnTriggerExit(Collider other)
+	{
+		if (other.tag == "Player" || other.tag == "OpenDoors")
+		{
+			((AudioSource)GetComponent(typeof(AudioSource))).clip = Close_Door;
+			((AudioSource)GetComponent(typeof(AudioSource))).Play();
+			((Animation)((Component)transform.root).gameObject.GetComponent(typeof(Animation))).Play("Door_1_L_Close");
+		}
+	}
+	public virtual void Main()
+	{
+	}
+}
