@@ -80,6 +80,7 @@ namespace UnityEngine
 			Triggers();
 			Each(b => { if (b.enabled) Call(b, "LateUpdate"); });
 			GUI.Drawn.Clear();
+			GUI.used = false;
 			Each(b => { if (b.enabled) Call(b, "OnGUI"); });
 			foreach (Object o in doomed.ToList()) Kill(o);
 			doomed.Clear();

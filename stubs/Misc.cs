@@ -38,12 +38,14 @@ namespace UnityEngine
 		public static bool GetButton(string buttonName) => Engine.Keys.Contains(buttonName);
 	}
 
-	/// <summary>Rects count from the top-left corner; a button is pressed by a touch that began inside it this frame.</summary>
+	/// <summary>Rects count from the top-left corner; a button is pressed by a touch that began inside it this frame, and a
+	/// touch presses one button at most.</summary>
 	public static class GUI
 	{
 		public static GUISkin skin;
 		/// <summary>What OnGUI drew in the last frame, for the host to print.</summary>
 		public static readonly List<string> Drawn = new List<string>();
+		internal static bool used;
 
 		private static IEnumerable<Touch> On(Rect r, params TouchPhase[] phases) =>
 			Input.touches.Where(t => phases.Contains(t.phase) && r.Contains(new Vector2(t.position.x, Screen.height - t.position.y)));
@@ -52,7 +54,7 @@ namespace UnityEngine
 		public static void Label(Rect position, string text) => Drawn.Add("label " + text);
 		public static void Label(Rect position, string text, GUIStyle style) => Label(position, text);
 		public static void Label(Rect position, Texture image) => Drawn.Add("image " + image?.name);
-		public static bool Button(Rect position, string text) => On(position, TouchPhase.Began).Any();
+		public static bool Button(Rect position, string text) => !used && (used = On(position, TouchPhase.Began).Any());
 		public static bool Button(Rect position, Texture image) => Button(position, string.Empty);
 
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)

@@ -25,4 +25,15 @@ public abstract class Play
     }
 
     protected static T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
+
+    /// <summary>What the game prints (logs, opened addresses) while the commands run.</summary>
+    protected static string Printed(params string[] commands)
+    {
+        TextWriter console = Console.Out;
+        var printed = new StringWriter();
+        Console.SetOut(printed);
+        try { Do(commands); }
+        finally { Console.SetOut(console); }
+        return printed.ToString();
+    }
 }
