@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using Xunit;
 
 // The engine's state is static: tests run one at a time.
@@ -25,6 +26,26 @@ public abstract class Play
     }
 
     protected static T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
+
+    // Taps on the level's touch controls, from the bottom-left corner.
+    protected const string Pause = "tap 50 680", Fire = "tap 970 240", Reload = "tap 1190 240", AimView = "tap 1060 120", Kit = "tap 1160 450", Arrow = "tap 1230 560";
+
+    /// <summary>Starts mission n past its first frame.</summary>
+    protected static Manage Level(int n = 1)
+    {
+        Host.Start("Level_" + n);
+        Host.Wait(Host.Step);
+        return Find<Manage>("Manager");
+    }
+
+    protected static Transform Player => GameObject.Find("Player").transform;
+
+    /// <summary>A live copy of one of the level's zombie prefabs at (x, y, z).</summary>
+    protected static GameObject Zombie(string prefab, float z, float x = 0, float y = 0)
+    {
+        var wave = Find<Instantiate>("Spawn_1");
+        return (GameObject)Object.Instantiate((GameObject)wave.GetType().GetField(prefab).GetValue(wave), new Vector3(x, y, z), Quaternion.identity);
+    }
 
     /// <summary>What the game prints (logs, opened addresses) while the commands run.</summary>
     protected static string Printed(params string[] commands)
