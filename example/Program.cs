@@ -72,7 +72,7 @@ public static class Host
 
     private static int Frames(float seconds) => (int)Math.Round(seconds / Step);
 
-    private static void Frame(TouchPhase phase, float x, float y, float dx, float dy)
+    public static void Frame(TouchPhase phase, float x, float y, float dx, float dy)
     {
         Engine.Touches = new[] { new Touch { phase = phase, position = new Vector2(x, y), deltaPosition = new Vector2(dx, dy) } };
         Engine.Step(Step);

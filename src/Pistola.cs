@@ -185,10 +185,10 @@ public class Pistola : MonoBehaviour
 	public virtual IEnumerator ReloadGun()
 	{
 		// Bullets mirrors the reserve Manage.Balas_Gun as read in Update, and Clips is the static
-		// magazine count. With at least 16 in reserve, the magazine is filled straight to
+		// magazine count. With more than 16 in reserve, the magazine is filled straight to
 		// ClipsMaximos. For example, Clips 5 gives ClipsLeft 12, so Clips becomes 17 and the
 		// reserve drops by 12.
-		if (Bullets >= 16 && Clips <= 16)
+		if (Bullets > 16 && Clips <= 16)
 		{
 			(GetComponent<AudioSource>() as AudioSource).clip = ReloadClip;
 			(GetComponent<AudioSource>() as AudioSource).loop = false;

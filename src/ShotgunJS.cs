@@ -201,14 +201,13 @@ public class ShotgunJS : MonoBehaviour
 					UnityEngine.Object.Instantiate(this.Blood, hit.point, UnityEngine.Quaternion.identity);
 				}
 			}
-			// This ray sends two damage messages per hit and spawns no blood.
 			if ( UnityEngine.Physics.Raycast(this.Pivote.position, this.Angulo_2.forward * this.DistShoot, out hit, (float) this.DistShoot) )
 			{
 				UnityEngine.Debug.DrawRay(this.Pivote.position, this.Angulo_2.forward * this.DistShoot, UnityEngine.Color.yellow);
 				if ( (string)hit.transform.tag == "Enemy" )
 				{
 					hit.transform.SendMessage("ShootgunDMG", this.dmg);
-					hit.transform.SendMessage("ShootgunDMG", this.dmg);
+					UnityEngine.Object.Instantiate(this.Blood, hit.point, UnityEngine.Quaternion.identity);
 				}
 				else
 				{
@@ -220,7 +219,7 @@ public class ShotgunJS : MonoBehaviour
 				if ( (string)hit.transform.tag == "Enemy_Head" )
 				{
 					hit.transform.SendMessage("ShootgunDMG", this.dmgHead);
-					hit.transform.SendMessage("ShootgunDMG", this.dmg);
+					UnityEngine.Object.Instantiate(this.Blood, hit.point, UnityEngine.Quaternion.identity);
 				}
 			}
 			if ( UnityEngine.Physics.Raycast(this.Pivote.position, this.Angulo_1.forward * this.DistShoot, out hit, (float) this.DistShoot) )
