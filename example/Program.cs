@@ -29,6 +29,8 @@ public static class Host
         string line;
         while (!Engine.Quit && (line = Console.ReadLine()) != null)
             Console.WriteLine(Run(line) ? Screen() : "unknown command: " + line);
+        // As the engine does when the application quits.
+        PlayerPrefs.Save();
     }
 
     /// <summary>The loaded scene and what the last frame's OnGUI drew.</summary>

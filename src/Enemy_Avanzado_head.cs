@@ -16,8 +16,8 @@ public class Enemy_Avanzado_head : MonoBehaviour
 	public void Damage (int dmgHead){
 		
 		
-		// A head hit leaves shootgun as the previous hit set it, so the death reward follows that
-		// earlier hit's kind.
+		// A kill from a head hit pays the normal death reward (40 gold), not the shotgun one.
+		Zombie.GetComponent<Enemy_Avanzado_health>().shootgun = false;
 		Zombie.GetComponent<Enemy_Avanzado_health>().health = Zombie.GetComponent<Enemy_Avanzado_health>().health - dmgHead;
 		StartCoroutine(Zombie.GetComponent<IA_Avanzada>().ShootHead());
 		
