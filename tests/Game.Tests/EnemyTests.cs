@@ -57,10 +57,11 @@ public class EnemyTests : Play
     public void ADeadZombiesColliderIsNeverHit()
     {
         Level();
-        var zombie = Zombie("zombieN1", 5);
+        var zombie = Zombie("zombieN1", 5).GetComponent<Enemy_1_health>();
         zombie.transform.SendMessage("Damage", 100);
-        Host.Wait(Host.Step);
-        Assert.False(Physics.Raycast(new Vector3(0, 1, 0), Vector3.forward, out RaycastHit hit, 20));
+        Do("wait 0.5", Fire);
+        Assert.Equal(0, zombie.health);
+        Assert.Null(GameObject.Find("Blood(Clone)"));
     }
 
     [Theory]

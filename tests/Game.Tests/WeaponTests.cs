@@ -14,7 +14,7 @@ public class WeaponTests : Play
         Do("touch 900 400 1 0 0.5");
         Assert.Equal(15 * 70 / 30f, Yaw(Player), 2);
         Do("touch 900 400 0 -1 0.5");
-        Assert.Equal(-15 * 70 / 30f, Yaw(aim.CamaraPivot) * 0 + (float)(Math.Asin(aim.CamaraPivot.forward.y) * 180 / Math.PI), 2);
+        Assert.Equal(-15 * 70 / 30f, (float)(Math.Asin(aim.CamaraPivot.forward.y) * 180 / Math.PI), 2);
         Do(AimView, "touch 900 400 -1 0 0.5");
         Assert.Equal(15 * (70 - 70 * 65 / 100f) / 30f, Yaw(Player), 2);
         aim.Endgame = true;
