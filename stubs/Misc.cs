@@ -38,8 +38,8 @@ namespace UnityEngine
 		public static bool GetButton(string buttonName) => Engine.Keys.Contains(buttonName);
 	}
 
-	/// <summary>Rects count from the top-left corner; a button is pressed by a touch that began inside it this frame, and a
-	/// touch presses one button at most.</summary>
+	/// <summary>Rects count from the top-left corner; a button is pressed by a touch that began inside it this frame, a slider
+	/// follows one that began or moved inside it, and a touch works one control at most.</summary>
 	public static class GUI
 	{
 		public static GUISkin skin;
@@ -59,8 +59,12 @@ namespace UnityEngine
 
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
 		{
-			foreach (Touch t in On(position, TouchPhase.Began, TouchPhase.Moved))
-				value = leftValue + Math.Clamp((t.position.x - position.x) / position.width, 0, 1) * (rightValue - leftValue);
+			if (!used)
+				foreach (Touch t in On(position, TouchPhase.Began, TouchPhase.Moved))
+				{
+					value = leftValue + Math.Clamp((t.position.x - position.x) / position.width, 0, 1) * (rightValue - leftValue);
+					used = true;
+				}
 			Drawn.Add("slider " + value.ToString("0.##", CultureInfo.InvariantCulture));
 			return value;
 		}

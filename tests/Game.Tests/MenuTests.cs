@@ -33,7 +33,7 @@ public class LobbyTests : Play
 {
     // Taps, from the bottom-left corner, on the lobby's and the panels' buttons.
     const string Shop = "tap 300 300", Options = "tap 1000 300", Missions = "tap 1000 460", Exit = "tap 1000 100", Privacy = "tap 300 80";
-    const string Kit = "tap 950 500", PistolAmmo = "tap 950 410", M16 = "tap 950 320", M16Ammo = "tap 950 240", Shotgun = "tap 950 150", ShotgunAmmo = "tap 950 60", CloseShop = "tap 1230 670";
+    const string FirstAidKit = "tap 950 500", PistolAmmo = "tap 950 410", M16 = "tap 950 320", M16Ammo = "tap 950 240", Shotgun = "tap 950 150", ShotgunAmmo = "tap 950 60", CloseShop = "tap 1230 670";
 
     static Manager Menu(int gold = 0)
     {
@@ -47,7 +47,7 @@ public class LobbyTests : Play
     public void TheShopSellsEachItemAtItsPriceAndSavesIt()
     {
         var m = Menu(5000);
-        Do(Shop, Kit, PistolAmmo, M16, M16Ammo, Shotgun, ShotgunAmmo);
+        Do(Shop, FirstAidKit, PistolAmmo, M16, M16Ammo, Shotgun, ShotgunAmmo);
         Assert.Equal((80, 1, 400, 400, 300), (m.Oro, m.FirstAid, m.Balas_Gun, m.Balas_m16, m.Balas_Shootgun));
         Assert.Equal((80, 1, 400, 400, 300, 1, 1), (PlayerPrefs.GetInt("Oro"), PlayerPrefs.GetInt("FirstAid"), PlayerPrefs.GetInt("Balas_Gun"),
             PlayerPrefs.GetInt("Balas_m16"), PlayerPrefs.GetInt("Balas_Shootgun"), PlayerPrefs.GetInt("Guns"), PlayerPrefs.GetInt("Guns2")));
@@ -62,7 +62,7 @@ public class LobbyTests : Play
     public void TooLittleGoldShowsTheNoticeAndBuysNothingUntilATouchClearsIt()
     {
         var m = Menu(100);
-        Do(Shop, Kit);
+        Do(Shop, FirstAidKit);
         Assert.Contains("image MoneyButton", Host.Screen());
         Assert.Equal((100, 0), (m.Oro, m.FirstAid));
         Do("tap 100 650");
