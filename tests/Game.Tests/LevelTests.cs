@@ -143,7 +143,7 @@ public class LevelTests : Play
         for (int i = 0; i < 12; i++)
         {
             Host.Wait(Host.Step);
-            peak = Mathf(peak, m.BloodGUI.color.a);
+            peak = System.Math.Max(peak, m.BloodGUI.color.a);
         }
         Assert.Equal(93, Manage.VidaPlayer);
         Assert.InRange(peak, 0.65f, 0.85f);
@@ -161,8 +161,6 @@ public class LevelTests : Play
         Assert.Equal("Menu", Application.loadedLevelName);
         Assert.Equal(12, PlayerPrefs.GetInt("Oro"));
     }
-
-    static float Mathf(float a, float b) => a > b ? a : b;
 
     [Fact]
     public void WalkingIntoASpawnTriggerSpawnsItsWaveOnce()
