@@ -60,6 +60,7 @@ public static class Scenes
         var m = Fill(o.AddComponent<Manager>());
         m.Balas_m16 = m.Balas_Gun = m.Balas_Shootgun = 200;
         m.bolintro = looby;
+        m.Publicity = !looby;
     }
 
     public static void Level(int mision)

@@ -10,11 +10,11 @@ public class MenuTests : Play
     {
         Host.Start();
         Host.Wait(1);
-        Assert.Equal("Menu: box Intro", Host.Screen());
+        Assert.Equal("Menu: box Intro | box PubliS", Host.Screen());
         Host.Wait(5);
-        Assert.Equal("Menu: box StartSkin | label Touch the screen", Host.Screen());
+        Assert.Equal("Menu: box StartSkin | label Touch the screen | box PubliS", Host.Screen());
         Do("tap 640 360");
-        Assert.Equal("Menu: box Lobby | label 0", Host.Screen());
+        Assert.Equal("Menu: box PubliS | box Lobby | label 0", Host.Screen());
     }
 
     [Fact]
@@ -22,7 +22,7 @@ public class MenuTests : Play
     {
         Host.Start();
         Host.Wait(5.3f);
-        Assert.Equal("Menu: box StartSkin", Host.Screen());
+        Assert.Equal("Menu: box StartSkin | box PubliS", Host.Screen());
         Do("tap 640 360");
         Assert.StartsWith("Menu: box StartSkin", Host.Screen());
     }
@@ -156,12 +156,13 @@ public class LobbyTests : Play
     [Fact]
     public void ThePrivacyButtonAndThePublicityPanelOpenTheirAddresses()
     {
-        var m = Menu();
+        Menu();
         Assert.Equal("open http://www.studio.example/PrivacityRzero.html", Printed(Privacy).Trim());
-        m.Publicity = true;
+        Host.Start();
+        Host.Wait(Host.Step);
         Assert.Equal("open market://details?id=com.examplestudio.slendergame", Printed("tap 300 300").Trim());
-        Do("tap 1000 80");
-        Assert.False(m.Publicity);
-        Assert.StartsWith("Looby: box StartSkin", Host.Screen());
+        Assert.Equal("open market://details?id=com.examplestudio.slendergame", Printed("tap 1000 400").Trim());
+        Do("tap 1200 90");
+        Assert.Equal("Menu: box Intro | box StartSkin", Host.Screen());
     }
 }
