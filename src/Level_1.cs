@@ -29,9 +29,9 @@ public class Level_1 : MonoBehaviour
 
     public virtual IEnumerator LevelComplete()
     {
-        // finished is set before the first yield, so later trigger entries during the 7 s wait do
-        // nothing.
-        if (!finished)
+        // finished (End in the last mission) is set before the first yield, so later trigger
+        // entries during the wait do nothing.
+        if (!finished && !End)
         {
             if (MisionLvl == 1)
             {

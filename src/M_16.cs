@@ -226,8 +226,8 @@ public class M_16 : MonoBehaviour
 		// Hides both flashes on non-shot frames whatever view is active, so a view switch cannot
 		// leave one lit.
 		if (m_LastFrameShot != Time.frameCount) {
-			muzzleFlash.enabled = false;
-			muzzleFlashV.enabled = false;
+			if (muzzleFlash) muzzleFlash.enabled = false;
+			if (muzzleFlashV) muzzleFlashV.enabled = false;
 			
 		}
 	}
@@ -448,7 +448,8 @@ public class M_16 : MonoBehaviour
 		// Bullets mirrors the reserve each frame, and ReloadGun decides using it.
 		Bullets = Manage.Balas_m16;
 		
-		if (reloadsound == true) {
+		// The reload clip starts once, not again on each frame that reloadsound stays true.
+		if (reloadsound == true && (GetComponent<AudioSource>().clip != ReloadClip || !GetComponent<AudioSource>().isPlaying)) {
 			GetComponent<AudioSource>().clip = ReloadClip;
 			GetComponent<AudioSource>().Pause();
 			GetComponent<AudioSource>().loop = false;
@@ -460,11 +461,14 @@ public class M_16 : MonoBehaviour
 			if (Clips > 0) {
 				StartCoroutine("DelayedShot", 0.08f);
 				GetComponent<Animation>() ["Shoot"].wrapMode = WrapMode.Loop;
-				GetComponent<AudioSource>().clip = ShootMachine;
-				GetComponent<AudioSource>().Pause();
-				GetComponent<AudioSource>().pitch =1.2f;
-				GetComponent<AudioSource>().loop = true;
-				GetComponent<AudioSource>().Play();
+				// The looping clip starts once and then plays on through the held fire.
+				if (GetComponent<AudioSource>().clip != ShootMachine || !GetComponent<AudioSource>().isPlaying) {
+					GetComponent<AudioSource>().clip = ShootMachine;
+					GetComponent<AudioSource>().Pause();
+					GetComponent<AudioSource>().pitch =1.2f;
+					GetComponent<AudioSource>().loop = true;
+					GetComponent<AudioSource>().Play();
+				}
 				GetComponent<Animation>().Play("Shoot");
 				float alpha;
 				alpha = 1.2f;

@@ -133,7 +133,7 @@ public class Manage : UnityEngine.MonoBehaviour
 				PistolaOBJ.active = true;
 				Paused = false;
 				((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)((UnityEngine.Component)Firstaid).GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = true;
-				((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)((UnityEngine.Component)Flechita).GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = true;
+				((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)((UnityEngine.Component)Flechita).GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = B_M_16 || B_Shotgun;
 				((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)UnityEngine.GameObject.Find("AimButton").GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = true;
 				((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)UnityEngine.GameObject.Find("FireButton").GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = true;
 				((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)UnityEngine.GameObject.Find("ReloadButton").GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = true;

@@ -167,11 +167,11 @@ public class Pistola : MonoBehaviour
 			}
 		}
 		// Both flashes are hidden off the shot frame whatever the view mode. This keeps the flash
-		// of the view just switched away from from staying lit. It needs both renderers assigned.
+		// of the view just switched away from from staying lit.
 		if (m_LastFrameShot != Time.frameCount)
 		{
-			muzzleFlash.enabled = false;
-			muzzleFlashV.enabled = false;
+			if (muzzleFlash) muzzleFlash.enabled = false;
+			if (muzzleFlashV) muzzleFlashV.enabled = false;
 		}
 	}
 	
@@ -219,9 +219,7 @@ public class Pistola : MonoBehaviour
 				Clips += ClipsLeft;
 				Manage.Balas_Gun -= ClipsLeft;
 			}
-			// This check runs after the one above may have lowered the reserve. If the reserve
-			// equalled ClipsLeft it is now 0, so this adds nothing.
-			if (Manage.Balas_Gun < ClipsLeft)
+			else if (Manage.Balas_Gun < ClipsLeft)
 			{
 				Clips += Manage.Balas_Gun;
 				Manage.Balas_Gun -= Manage.Balas_Gun;

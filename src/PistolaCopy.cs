@@ -187,7 +187,7 @@ public class PistolaCopy : UnityEngine.MonoBehaviour
 				Clips  = Clips + ClipsLeft;
 				Manage.Balas_Gun = Manage.Balas_Gun - ClipsLeft;
 			}
-			if(Manage.Balas_Gun < ClipsLeft)
+			else if(Manage.Balas_Gun < ClipsLeft)
 			{
 				Clips = Clips + Manage.Balas_Gun;
 				Manage.Balas_Gun = Manage.Balas_Gun - Manage.Balas_Gun;

@@ -286,11 +286,11 @@ public class ShotgunJS : MonoBehaviour
 			}
 		}
 		// Both flashes are cleared on every other frame, including the one of the inactive view,
-		// so switching view mid-shot leaves nothing lit; this needs both renderers assigned.
+		// so switching view mid-shot leaves nothing lit.
 		if ( this.m_LastFrameShot != UnityEngine.Time.frameCount )
 		{
-			this.muzzleFlash.enabled = false;
-			this.muzzleFlashV.enabled = false;
+			if ( (bool) this.muzzleFlash ) this.muzzleFlash.enabled = false;
+			if ( (bool) this.muzzleFlashV ) this.muzzleFlashV.enabled = false;
 		}
 		return;
 	}
@@ -385,10 +385,7 @@ public class ShotgunJS : MonoBehaviour
 				ShotgunJS.Clips = ShotgunJS.Clips + this.ClipsLeft;
 				Manage.Balas_Shootgun = Manage.Balas_Shootgun - this.ClipsLeft;
 			}
-			// This test runs after the transfer above may have lowered the reserve, so both
-			// branches can run in one reload; a reserve of exactly ClipsLeft empties in the first
-			// branch and the second then adds 0.
-			if ( Manage.Balas_Shootgun < this.ClipsLeft )
+			else if ( Manage.Balas_Shootgun < this.ClipsLeft )
 			{
 				ShotgunJS.Clips = ShotgunJS.Clips + Manage.Balas_Shootgun;
 				Manage.Balas_Shootgun = Manage.Balas_Shootgun - Manage.Balas_Shootgun;

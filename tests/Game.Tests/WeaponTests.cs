@@ -107,9 +107,9 @@ public class WeaponTests : Play
     }
 
     [Fact]
-    public void AReloadNeverTakesMoreThanTheReserveHolds()
+    public void AReloadTakesNoMoreThanTheMagazineLacksOrTheReserveHolds()
     {
-        foreach (var (reserve, clips, afterClips, afterReserve) in new[] { (200, 5, 17, 188), (16, 0, 16, 0), (4, 3, 7, 0), (0, 3, 3, 0) })
+        foreach (var (reserve, clips, afterClips, afterReserve) in new[] { (200, 5, 17, 188), (16, 0, 16, 0), (4, 3, 7, 0), (5, 14, 17, 2), (0, 3, 3, 0) })
         {
             Level();
             Manage.Balas_Gun = reserve;
@@ -117,6 +117,13 @@ public class WeaponTests : Play
             Do(Reload);
             Assert.Equal((afterClips, afterReserve), (Pistola.Clips, Manage.Balas_Gun));
         }
+        PlayerPrefs.SetInt("Guns2", 1);
+        Level();
+        Do(Arrow, "wait 0.1");
+        Manage.Balas_Shootgun = 7;
+        ShotgunJS.Clips = 3;
+        Do(Reload);
+        Assert.Equal((8, 2), (ShotgunJS.Clips, Manage.Balas_Shootgun));
     }
 
     [Fact]
@@ -138,6 +145,11 @@ public class WeaponTests : Play
         Assert.Equal(33, M_16.Clips);
         Assert.InRange(Manage.Balas_m16, 160, 168);
         Assert.False(Find<M_16>("M16_ani").Onmachine);
+        var sound = Find<AudioSource>("M16_ani");
+        Do("wait 1", Fire, "wait 0.5", Reload);
+        Assert.Equal(("ReloadClip", true), (sound.clip.name, sound.isPlaying));
+        Do("wait 1.2");
+        Assert.False(sound.isPlaying);
     }
 
     [Fact]
@@ -181,6 +193,10 @@ public class WeaponTests : Play
         Do(Fire);
         Assert.Equal(200 - 15 - 50, zombie.health);
         Assert.Contains("label Balas_Gun 15 / 200", Host.Screen());
+        copy.Clips = 5;
+        Manage.Balas_Gun = 16;
+        Do("wait 0.5", Reload);
+        Assert.Equal((17, 4), (copy.Clips, Manage.Balas_Gun));
     }
 
     [Fact]
