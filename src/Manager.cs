@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Manager : MonoBehaviour
@@ -185,7 +184,7 @@ public class Manager : MonoBehaviour
 		{
 			GUI.skin = Lobby;
 			GUI.Box(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), string.Empty);
-			GUI.Label(new Rect(Screen.width * 56.3f / 100, Screen.height * 4.4f / 100, (float)100, (float)50), RuntimeServices.op_Addition(string.Empty, this.Oro), Orohd);
+			GUI.Label(new Rect(Screen.width * 56.3f / 100, Screen.height * 4.4f / 100, (float)100, (float)50), string.Empty + Oro, Orohd);
 			if (GUI.Button(new Rect(Screen.width * 9.5f / 100, (float)(Screen.height * 47 / 100), Screen.width * 36.5f / 100, (float)(Screen.width * 10 / 100)), string.Empty))
 			{
 				EquipOn = true;
@@ -236,11 +235,11 @@ public class Manager : MonoBehaviour
 				// Flushes all PlayerPrefs written by purchases to storage when leaving the shop.
 				PlayerPrefs.Save();
 			}
-			GUI.Label(new Rect((float)(Screen.width * 12 / 100), Screen.height * 2.5f / 100, (float)100, (float)50), RuntimeServices.op_Addition(string.Empty, this.Oro), Orohd);
-			GUI.Label(new Rect((float)(Screen.width * 9 / 100), (float)(Screen.height * 51 / 100), (float)100, (float)50), RuntimeServices.op_Addition(" / ", this.Balas_Gun), font_Balas);
-			GUI.Label(new Rect((float)(Screen.width * 9 / 100), Screen.height * 74.8f / 100, (float)100, (float)50), RuntimeServices.op_Addition(" / ", this.Balas_m16), font_Balas);
-			GUI.Label(new Rect((float)(Screen.width * 9 / 100), (float)(Screen.height * 88 / 100), (float)100, (float)50), RuntimeServices.op_Addition(" / ", this.Balas_Shootgun), font_Balas);
-			GUI.Label(new Rect((float)(Screen.width * 9 / 100), (float)(Screen.height * 62 / 100), (float)100, (float)50), RuntimeServices.op_Addition(" / ", this.FirstAid), font_Balas);
+			GUI.Label(new Rect((float)(Screen.width * 12 / 100), Screen.height * 2.5f / 100, (float)100, (float)50), string.Empty + Oro, Orohd);
+			GUI.Label(new Rect((float)(Screen.width * 9 / 100), (float)(Screen.height * 51 / 100), (float)100, (float)50), " / " + Balas_Gun, font_Balas);
+			GUI.Label(new Rect((float)(Screen.width * 9 / 100), Screen.height * 74.8f / 100, (float)100, (float)50), " / " + Balas_m16, font_Balas);
+			GUI.Label(new Rect((float)(Screen.width * 9 / 100), (float)(Screen.height * 88 / 100), (float)100, (float)50), " / " + Balas_Shootgun, font_Balas);
+			GUI.Label(new Rect((float)(Screen.width * 9 / 100), (float)(Screen.height * 62 / 100), (float)100, (float)50), " / " + FirstAid, font_Balas);
 			// The "not enough gold" notice. While it shows, every buy button is ignored until a
 			// touch in Update clears it.
 			if (MoneyBol) GUI.Label(new Rect((float)(Screen.width * 40 / 100), (float)(Screen.height * 43 / 100), (float)(Screen.width * 40 / 100), (float)(Screen.height * 15 / 100)), MoneyButton);

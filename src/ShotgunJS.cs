@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using System.Collections;
 
