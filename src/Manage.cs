@@ -1,14 +1,14 @@
 using System;
 using UnityEngine;
 
-[System.SerializableAttribute()]
+[System.Serializable]
 public class Manage : UnityEngine.MonoBehaviour
 {
 	/// <summary>
 	/// Static values are shared by every instance and survive scene loads within a session. Oro is
 	/// saved to PlayerPrefs under the key "Oro".
 	/// </summary>
-	[System.NonSerializedAttribute()]
+	[System.NonSerialized]
 	public static int Oro;
 
 	public int Guns2 = 0;
@@ -54,11 +54,11 @@ public class Manage : UnityEngine.MonoBehaviour
 	/// The ammo reserves are static, so the weapon scripts and this HUD read the same counters.
 	/// These defaults apply only when no saved value exists.
 	/// </summary>
-	[System.NonSerializedAttribute()]
+	[System.NonSerialized]
 	public static int Balas_m16 = 200;
-	[System.NonSerializedAttribute()]
+	[System.NonSerialized]
 	public static int Balas_Gun = 200;
-	[System.NonSerializedAttribute()]
+	[System.NonSerialized]
 	public static int Balas_Shootgun = 200;
 	public int clips_m16 = 0;
 	public int clips_pistola = 0;
@@ -71,7 +71,7 @@ public class Manage : UnityEngine.MonoBehaviour
 	/// Health is static so that other scripts can change it directly. Update keeps it between
 	/// minvida and maximavida.
 	/// </summary>
-	[System.NonSerializedAttribute()]
+	[System.NonSerialized]
 	static public int VidaPlayer = 100;
 	public float Color_base = 0;
 	public UnityEngine.GUITexture Firstaid;
@@ -86,7 +86,7 @@ public class Manage : UnityEngine.MonoBehaviour
 	public UnityEngine.Texture2D GUI_M_16;
 	public UnityEngine.Texture2D bala_M_16;
 	public UnityEngine.Texture2D Pausa2D;
-	[System.NonSerializedAttribute()]
+	[System.NonSerialized]
 	static public bool sangrando = false;
 
 	public bool stop = false;
@@ -109,13 +109,13 @@ public class Manage : UnityEngine.MonoBehaviour
 			M_16OBJ.active = false;
 			ShotgunOBJ.active = false;
 			Paused = true;
-			((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)((UnityEngine.Component)Firstaid).GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = false;
-			((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)((UnityEngine.Component)Flechita).GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = false;
-			((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)UnityEngine.GameObject.Find("AimButton").GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = false;
-			((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)UnityEngine.GameObject.Find("FireButton").GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = false;
-			((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)UnityEngine.GameObject.Find("ReloadButton").GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = false;
-			((FirstPersonControl)(System.Object)UnityEngine.GameObject.Find("Player").GetComponent(((System.Type)(typeof(FirstPersonControl))))).OnEndGame();
-			((Aim)(System.Object)UnityEngine.GameObject.Find("Player").GetComponent(((System.Type)(typeof(Aim))))).Endgame = true;
+			Firstaid.enabled = false;
+			Flechita.enabled = false;
+			UnityEngine.GameObject.Find("AimButton").GetComponent<UnityEngine.GUITexture>().enabled = false;
+			UnityEngine.GameObject.Find("FireButton").GetComponent<UnityEngine.GUITexture>().enabled = false;
+			UnityEngine.GameObject.Find("ReloadButton").GetComponent<UnityEngine.GUITexture>().enabled = false;
+			UnityEngine.GameObject.Find("Player").GetComponent<FirstPersonControl>().OnEndGame();
+			UnityEngine.GameObject.Find("Player").GetComponent<Aim>().Endgame = true;
 			// Time is only changed when it is at the expected value, so an already frozen or
 			// already running game is left as it is.
 			if ( UnityEngine.Time.timeScale == 1 )
@@ -132,13 +132,13 @@ public class Manage : UnityEngine.MonoBehaviour
 				pistol_bool = true;
 				PistolaOBJ.active = true;
 				Paused = false;
-				((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)((UnityEngine.Component)Firstaid).GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = true;
-				((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)((UnityEngine.Component)Flechita).GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = B_M_16 || B_Shotgun;
-				((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)UnityEngine.GameObject.Find("AimButton").GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = true;
-				((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)UnityEngine.GameObject.Find("FireButton").GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = true;
-				((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)UnityEngine.GameObject.Find("ReloadButton").GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = true;
-				((FirstPersonControl)(System.Object)UnityEngine.GameObject.Find("Player").GetComponent(((System.Type)(typeof(FirstPersonControl))))).OnGame();
-				((Aim)(System.Object)UnityEngine.GameObject.Find("Player").GetComponent(((System.Type)(typeof(Aim))))).Endgame = false;
+				Firstaid.enabled = true;
+				Flechita.enabled = B_M_16 || B_Shotgun;
+				UnityEngine.GameObject.Find("AimButton").GetComponent<UnityEngine.GUITexture>().enabled = true;
+				UnityEngine.GameObject.Find("FireButton").GetComponent<UnityEngine.GUITexture>().enabled = true;
+				UnityEngine.GameObject.Find("ReloadButton").GetComponent<UnityEngine.GUITexture>().enabled = true;
+				UnityEngine.GameObject.Find("Player").GetComponent<FirstPersonControl>().OnGame();
+				UnityEngine.GameObject.Find("Player").GetComponent<Aim>().Endgame = false;
 				InGame = true;
 				if ( UnityEngine.Time.timeScale == 0 )
 					UnityEngine.Time.timeScale = 1;
@@ -155,13 +155,13 @@ public class Manage : UnityEngine.MonoBehaviour
 		PistolaOBJ.active = false;
 		M_16OBJ.active = false;
 		ShotgunOBJ.active = false;
-		((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)UnityEngine.GameObject.Find("AimButton").GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = false;
-		((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)UnityEngine.GameObject.Find("FireButton").GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = false;
-		((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)UnityEngine.GameObject.Find("ReloadButton").GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = false;
-		((FirstPersonControl)(System.Object)UnityEngine.GameObject.Find("Player").GetComponent(((System.Type)(typeof(FirstPersonControl))))).OnEndGame();
-		((Aim)(System.Object)UnityEngine.GameObject.Find("Player").GetComponent(((System.Type)(typeof(Aim))))).Endgame = true;
-		((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)((UnityEngine.Component)Firstaid).GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = false;
-		((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)((UnityEngine.Component)Flechita).GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = false;
+		UnityEngine.GameObject.Find("AimButton").GetComponent<UnityEngine.GUITexture>().enabled = false;
+		UnityEngine.GameObject.Find("FireButton").GetComponent<UnityEngine.GUITexture>().enabled = false;
+		UnityEngine.GameObject.Find("ReloadButton").GetComponent<UnityEngine.GUITexture>().enabled = false;
+		UnityEngine.GameObject.Find("Player").GetComponent<FirstPersonControl>().OnEndGame();
+		UnityEngine.GameObject.Find("Player").GetComponent<Aim>().Endgame = true;
+		Firstaid.enabled = false;
+		Flechita.enabled = false;
 		EndG = true;
 	}
 
@@ -175,16 +175,16 @@ public class Manage : UnityEngine.MonoBehaviour
 		PistolaOBJ.active = false;
 		M_16OBJ.active = false;
 		ShotgunOBJ.active = false;
-		((UnityEngine.Behaviour)Camdead).enabled = true;
-		((UnityEngine.Component)this).GetComponent<UnityEngine.AudioSource>().clip = deadsound;
-		((UnityEngine.Component)this).GetComponent<UnityEngine.AudioSource>().Play();
-		((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)UnityEngine.GameObject.Find("AimButton").GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = false;
-		((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)UnityEngine.GameObject.Find("FireButton").GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = false;
-		((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)UnityEngine.GameObject.Find("ReloadButton").GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = false;
-		((FirstPersonControl)(System.Object)UnityEngine.GameObject.Find("Player").GetComponent(((System.Type)(typeof(FirstPersonControl))))).OnEndGame();
-		((Aim)(System.Object)UnityEngine.GameObject.Find("Player").GetComponent(((System.Type)(typeof(Aim))))).Endgame = true;
-		((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)((UnityEngine.Component)Firstaid).GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = false;
-		((UnityEngine.Behaviour)(UnityEngine.GUITexture)(System.Object)((UnityEngine.Component)Flechita).GetComponent(((System.Type)(typeof(UnityEngine.GUITexture))))).enabled = false;
+		Camdead.enabled = true;
+		GetComponent<UnityEngine.AudioSource>().clip = deadsound;
+		GetComponent<UnityEngine.AudioSource>().Play();
+		UnityEngine.GameObject.Find("AimButton").GetComponent<UnityEngine.GUITexture>().enabled = false;
+		UnityEngine.GameObject.Find("FireButton").GetComponent<UnityEngine.GUITexture>().enabled = false;
+		UnityEngine.GameObject.Find("ReloadButton").GetComponent<UnityEngine.GUITexture>().enabled = false;
+		UnityEngine.GameObject.Find("Player").GetComponent<FirstPersonControl>().OnEndGame();
+		UnityEngine.GameObject.Find("Player").GetComponent<Aim>().Endgame = true;
+		Firstaid.enabled = false;
+		Flechita.enabled = false;
 		dead = true;
 	}
 
@@ -242,10 +242,10 @@ public class Manage : UnityEngine.MonoBehaviour
 			if ( Guns2 == 0 )
 				B_Shotgun = false;
 		}
-		((Aim)(System.Object)UnityEngine.GameObject.Find("Player").GetComponent(((System.Type)(typeof(Aim))))).SpeedRot = Aimsens;
-		Camdead = ((UnityEngine.Camera)(System.Object)UnityEngine.GameObject.Find("CamDead").GetComponent(((System.Type)(typeof(UnityEngine.Camera)))));
+		UnityEngine.GameObject.Find("Player").GetComponent<Aim>().SpeedRot = Aimsens;
+		Camdead = UnityEngine.GameObject.Find("CamDead").GetComponent<UnityEngine.Camera>();
 		InGame = true;
-		((UnityEngine.Behaviour)Camdead).enabled = false;
+		Camdead.enabled = false;
 		// The weapon objects are looked up by name while they are still active. GameObject.Find
 		// does not return inactive objects, so they are deactivated only after being cached.
 		PistolaOBJ = UnityEngine.GameObject.Find("Gun_A");
@@ -258,9 +258,9 @@ public class Manage : UnityEngine.MonoBehaviour
 		pistol_bool = true;
 		// The HUD font scales with screen width: 3 % of a 1280-pixel width gives a size of 38.
 		font_hd.fontSize = (int)(((float)UnityEngine.Screen.width) * ((float)3) / ((float)100));
-		Firstaid = ((UnityEngine.GUITexture)UnityEngine.GameObject.Find("FirstAid").GetComponent<UnityEngine.GUITexture>());
-		BloodGUI = ((UnityEngine.GUITexture)UnityEngine.GameObject.Find("Blood_Screen").GetComponent<UnityEngine.GUITexture>());
-		Flechita = ((UnityEngine.GUITexture)UnityEngine.GameObject.Find("Flecha_GUI").GetComponent<UnityEngine.GUITexture>());
+		Firstaid = UnityEngine.GameObject.Find("FirstAid").GetComponent<UnityEngine.GUITexture>();
+		BloodGUI = UnityEngine.GameObject.Find("Blood_Screen").GetComponent<UnityEngine.GUITexture>();
+		Flechita = UnityEngine.GameObject.Find("Flecha_GUI").GetComponent<UnityEngine.GUITexture>();
 		// The blood overlay starts fully transparent and is stretched to cover the whole screen.
 		// The x and y offsets come out as 0.
 		float _aux406 = 0;
@@ -328,11 +328,11 @@ public class Manage : UnityEngine.MonoBehaviour
 		// The weapon-switch arrow is shown only when a second weapon is owned, since Armas() does
 		// nothing with the pistol alone.
 		if ( B_M_16 || B_Shotgun )
-			((UnityEngine.Behaviour)Flechita).enabled = true;
+			Flechita.enabled = true;
 		else
 		{
 			if ( !B_M_16 || !B_Shotgun )
-				((UnityEngine.Behaviour)Flechita).enabled = false;
+				Flechita.enabled = false;
 		}
 	}
 
@@ -346,8 +346,8 @@ public class Manage : UnityEngine.MonoBehaviour
 		{
 			VidaPlayer = VidaPlayer + 40;
 			FirstAid = FirstAid - 1;
-			((UnityEngine.Component)this).GetComponent<UnityEngine.AudioSource>().clip = healsound;
-			((UnityEngine.Component)this).GetComponent<UnityEngine.AudioSource>().Play();
+			GetComponent<UnityEngine.AudioSource>().clip = healsound;
+			GetComponent<UnityEngine.AudioSource>().Play();
 		}
 	}
 
@@ -513,7 +513,7 @@ public class Manage : UnityEngine.MonoBehaviour
 					// starts with the last positive value.
 					if ( Aimsens > 0 )
 						UnityEngine.PlayerPrefs.SetFloat("Aimsens", Aimsens);
-					((Aim)(System.Object)UnityEngine.GameObject.Find("Player").GetComponent(((System.Type)(typeof(Aim))))).SpeedRot = Aimsens;
+					UnityEngine.GameObject.Find("Player").GetComponent<Aim>().SpeedRot = Aimsens;
 				}
 				// The slider runs from 0 to 250 and updates Aimsens every GUI pass. Aim only
 				// receives the value when the close button is pressed.
@@ -577,9 +577,9 @@ public class Manage : UnityEngine.MonoBehaviour
 			VidaPlayer = minvida;
 		// Clip counts are copied from static fields of the weapon scripts every frame, so the HUD
 		// follows whichever weapon changed them.
-		clips_m16 = ((int)M_16.Clips);
-		clips_pistola = ((int)Pistola.Clips);
-		clips_shootgun = ((int)ShotgunJS.Clips);
+		clips_m16 = M_16.Clips;
+		clips_pistola = Pistola.Clips;
+		clips_shootgun = ShotgunJS.Clips;
 		{
 			UnityEngine.Touch[] tempArray0 = UnityEngine.Input.touches;
 			for ( int _it385 = 0; _it385 < tempArray0.Length; _it385++ )
