@@ -263,68 +263,53 @@ public class Manage : UnityEngine.MonoBehaviour
 		Flechita = UnityEngine.GameObject.Find("Flecha_GUI").GetComponent<UnityEngine.GUITexture>();
 		// The blood overlay starts fully transparent and is stretched to cover the whole screen.
 		// The x and y offsets come out as 0.
-		float _aux406 = 0;
-		UnityEngine.Color colorAux406 = BloodGUI.color;
-		colorAux406.a = _aux406;
-		BloodGUI.color = colorAux406;
-		int _aux407 = UnityEngine.Screen.width - UnityEngine.Screen.width;
-		UnityEngine.Rect rectAux407 = BloodGUI.pixelInset;
-		rectAux407.x = _aux407;
-		BloodGUI.pixelInset = rectAux407;
-		int _aux408 = UnityEngine.Screen.height - UnityEngine.Screen.height;
-		UnityEngine.Rect rectAux408 = BloodGUI.pixelInset;
-		rectAux408.y = _aux408;
-		BloodGUI.pixelInset = rectAux408;
-		int _aux409 = UnityEngine.Screen.width;
-		UnityEngine.Rect rectAux409 = BloodGUI.pixelInset;
-		rectAux409.width = _aux409;
-		BloodGUI.pixelInset = rectAux409;
-		int _aux410 = UnityEngine.Screen.height;
-		UnityEngine.Rect rectAux410 = BloodGUI.pixelInset;
-		rectAux410.height = _aux410;
-		BloodGUI.pixelInset = rectAux410;
-		int _aux411 = ((int)(((float)UnityEngine.Screen.width) * ((float)88) / ((float)100)));
-		UnityEngine.Rect rectAux411 = Firstaid.pixelInset;
-		rectAux411.x = _aux411;
-		Firstaid.pixelInset = rectAux411;
-		int _aux412 = ((int)(((float)UnityEngine.Screen.height) * ((float)58) / ((float)100)));
-		UnityEngine.Rect rectAux412 = Firstaid.pixelInset;
-		rectAux412.y = _aux412;
-		Firstaid.pixelInset = rectAux412;
+		UnityEngine.Color color = BloodGUI.color;
+		color.a = 0;
+		BloodGUI.color = color;
+		UnityEngine.Rect inset = BloodGUI.pixelInset;
+		inset.x = UnityEngine.Screen.width - UnityEngine.Screen.width;
+		BloodGUI.pixelInset = inset;
+		inset = BloodGUI.pixelInset;
+		inset.y = UnityEngine.Screen.height - UnityEngine.Screen.height;
+		BloodGUI.pixelInset = inset;
+		inset = BloodGUI.pixelInset;
+		inset.width = UnityEngine.Screen.width;
+		BloodGUI.pixelInset = inset;
+		inset = BloodGUI.pixelInset;
+		inset.height = UnityEngine.Screen.height;
+		BloodGUI.pixelInset = inset;
+		inset = Firstaid.pixelInset;
+		inset.x = (int)(UnityEngine.Screen.width * 88f / 100);
+		Firstaid.pixelInset = inset;
+		inset = Firstaid.pixelInset;
+		inset.y = (int)(UnityEngine.Screen.height * 58f / 100);
+		Firstaid.pixelInset = inset;
 		// Both the width and the height of the kit button use the screen width, so it stays
 		// square. On 1280 wide that is 76 pixels each.
-		int _aux413 = ((int)(((float)UnityEngine.Screen.width) * ((float)6) / ((float)100)));
-		UnityEngine.Rect rectAux413 = Firstaid.pixelInset;
-		rectAux413.width = _aux413;
-		Firstaid.pixelInset = rectAux413;
-		int _aux414 = ((int)(((float)UnityEngine.Screen.width) * ((float)6) / ((float)100)));
-		UnityEngine.Rect rectAux414 = Firstaid.pixelInset;
-		rectAux414.height = _aux414;
-		Firstaid.pixelInset = rectAux414;
-		float _aux415 = 0.5f;
-		UnityEngine.Color colorAux415 = Firstaid.color;
-		colorAux415.a = _aux415;
-		Firstaid.color = colorAux415;
-		int _aux416 = ((int)(((float)UnityEngine.Screen.width) * ((float)94) / ((float)100)));
-		UnityEngine.Rect rectAux416 = Flechita.pixelInset;
-		rectAux416.x = _aux416;
-		Flechita.pixelInset = rectAux416;
-		float _aux417 = ((float)(((float)UnityEngine.Screen.height) * ((float)74.5f) / ((float)100)));
-		UnityEngine.Rect rectAux417 = Flechita.pixelInset;
-		rectAux417.y = _aux417;
-		Flechita.pixelInset = rectAux417;
-		float _aux418 = ((float)(((float)UnityEngine.Screen.width) * ((float)4.5f) / ((float)100)));
-		UnityEngine.Rect rectAux418 = Flechita.pixelInset;
-		rectAux418.width = _aux418;
-		Flechita.pixelInset = rectAux418;
-		float _aux419 = ((float)(((float)UnityEngine.Screen.width) * ((float)4.5f) / ((float)100)));
-		UnityEngine.Rect rectAux419 = Flechita.pixelInset;
-		rectAux419.height = _aux419;
-		Flechita.pixelInset = rectAux419;
-		float _aux420 = 0.5f;
-		UnityEngine.Color colorAux420 = Flechita.color;
-		colorAux420.a = _aux420;
-		Flechita.color = colorAux420;
+		inset = Firstaid.pixelInset;
+		inset.width = (int)(UnityEngine.Screen.width * 6f / 100);
+		Firstaid.pixelInset = inset;
+		inset = Firstaid.pixelInset;
+		inset.height = (int)(UnityEngine.Screen.width * 6f / 100);
+		Firstaid.pixelInset = inset;
+		color = Firstaid.color;
+		color.a = 0.5f;
+		Firstaid.color = color;
+		inset = Flechita.pixelInset;
+		inset.x = (int)(UnityEngine.Screen.width * 94f / 100);
+		Flechita.pixelInset = inset;
+		inset = Flechita.pixelInset;
+		inset.y = UnityEngine.Screen.height * 74.5f / 100;
+		Flechita.pixelInset = inset;
+		inset = Flechita.pixelInset;
+		inset.width = UnityEngine.Screen.width * 4.5f / 100;
+		Flechita.pixelInset = inset;
+		inset = Flechita.pixelInset;
+		inset.height = UnityEngine.Screen.width * 4.5f / 100;
+		Flechita.pixelInset = inset;
+		color = Flechita.color;
+		color.a = 0.5f;
+		Flechita.color = color;
 		// The weapon-switch arrow is shown only when a second weapon is owned, since Armas() does
 		// nothing with the pistol alone.
 		if ( B_M_16 || B_Shotgun )
@@ -606,29 +591,26 @@ public class Manage : UnityEngine.MonoBehaviour
 			sangrando = false;
 		if ( sangrando )
 		{
-			float _aux421 = ((float)(BloodGUI.color.a + 0.1f));
-			UnityEngine.Color colorAux421 = BloodGUI.color;
-			colorAux421.a = _aux421;
-			BloodGUI.color = colorAux421;
+			UnityEngine.Color color = BloodGUI.color;
+			color.a += 0.1f;
+			BloodGUI.color = color;
 		}
 		// Once bleeding stops, the overlay fades by 0.008 alpha per frame. From 0.8 that is about
 		// 100 frames back to zero, so the fade time depends on frame rate.
 		if ( BloodGUI.color.a > 0 && !sangrando )
 		{
-			float _aux422 = ((float)(BloodGUI.color.a - 0.008f));
-			UnityEngine.Color colorAux422 = BloodGUI.color;
-			colorAux422.a = _aux422;
-			BloodGUI.color = colorAux422;
+			UnityEngine.Color color = BloodGUI.color;
+			color.a -= 0.008f;
+			BloodGUI.color = color;
 		}
 		// The fade can step slightly below zero, so alpha is reset to Color_base. If Color_base is
 		// above zero, the fade condition above stays true and the overlay keeps fading from that
 		// value.
 		if ( BloodGUI.color.a < 0 )
 		{
-			float _aux423 = ((float)Color_base);
-			UnityEngine.Color colorAux423 = BloodGUI.color;
-			colorAux423.a = _aux423;
-			BloodGUI.color = colorAux423;
+			UnityEngine.Color color = BloodGUI.color;
+			color.a = Color_base;
+			BloodGUI.color = color;
 		}
 	}
 
