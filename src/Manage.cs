@@ -257,7 +257,7 @@ public class Manage : UnityEngine.MonoBehaviour
 		B_Pistola = true;
 		pistol_bool = true;
 		// The HUD font scales with screen width: 3 % of a 1280-pixel width gives a size of 38.
-		font_hd.fontSize = (int)(((float)UnityEngine.Screen.width) * ((float)3) / ((float)100));
+		font_hd.fontSize = (int)(UnityEngine.Screen.width * 3f / 100);
 		Firstaid = UnityEngine.GameObject.Find("FirstAid").GetComponent<UnityEngine.GUITexture>();
 		BloodGUI = UnityEngine.GameObject.Find("Blood_Screen").GetComponent<UnityEngine.GUITexture>();
 		Flechita = UnityEngine.GameObject.Find("Flecha_GUI").GetComponent<UnityEngine.GUITexture>();
@@ -443,7 +443,7 @@ public class Manage : UnityEngine.MonoBehaviour
 			UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), string.Empty);
 			// Button heights use a percentage of the screen width rather than its height, so
 			// buttons keep their shape across aspect ratios.
-			if ( UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)71) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)80) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)27) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)9) / ((float)100)))), string.Empty) )
+			if ( UnityEngine.GUI.Button(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 71f / 100), (int)(UnityEngine.Screen.height * 80f / 100), (int)(UnityEngine.Screen.width * 27f / 100), (int)(UnityEngine.Screen.width * 9f / 100)), string.Empty) )
 			{
 				// The same five keys as Savegame() are written before returning to scene 0.
 				UnityEngine.PlayerPrefs.SetInt("Balas_m16", Balas_m16);
@@ -465,14 +465,14 @@ public class Manage : UnityEngine.MonoBehaviour
 			{
 				UnityEngine.GUI.skin = SkinPaused;
 				UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), string.Empty);
-				if ( UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)0) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)18) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)27) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)12) / ((float)100)))), string.Empty) )
+				if ( UnityEngine.GUI.Button(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 0f / 100), (int)(UnityEngine.Screen.height * 18f / 100), (int)(UnityEngine.Screen.width * 27f / 100), (int)(UnityEngine.Screen.width * 12f / 100)), string.Empty) )
 					Menu();
-				if ( UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)0) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)40) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)26) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)12) / ((float)100)))), string.Empty) )
+				if ( UnityEngine.GUI.Button(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 0f / 100), (int)(UnityEngine.Screen.height * 40f / 100), (int)(UnityEngine.Screen.width * 26f / 100), (int)(UnityEngine.Screen.width * 12f / 100)), string.Empty) )
 				{
 					Optionsbol = true;
 					Paused = false;
 				}
-				if ( UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)0) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)60) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)25) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)12) / ((float)100)))), string.Empty) )
+				if ( UnityEngine.GUI.Button(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 0f / 100), (int)(UnityEngine.Screen.height * 60f / 100), (int)(UnityEngine.Screen.width * 25f / 100), (int)(UnityEngine.Screen.width * 12f / 100)), string.Empty) )
 				{
 					UnityEngine.PlayerPrefs.SetInt("Balas_m16", Balas_m16);
 					UnityEngine.PlayerPrefs.SetInt("Balas_Gun", Balas_Gun);
@@ -490,7 +490,7 @@ public class Manage : UnityEngine.MonoBehaviour
 			{
 				UnityEngine.GUI.skin = SkinOptions;
 				UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), string.Empty);
-				if ( UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)92) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)1) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)7) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)8) / ((float)100)))), string.Empty) )
+				if ( UnityEngine.GUI.Button(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 92f / 100), (int)(UnityEngine.Screen.height * 1f / 100), (int)(UnityEngine.Screen.width * 7f / 100), (int)(UnityEngine.Screen.width * 8f / 100)), string.Empty) )
 				{
 					Optionsbol = false;
 					Paused = true;
@@ -502,40 +502,40 @@ public class Manage : UnityEngine.MonoBehaviour
 				}
 				// The slider runs from 0 to 250 and updates Aimsens every GUI pass. Aim only
 				// receives the value when the close button is pressed.
-				Aimsens = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect(((float)UnityEngine.Screen.width) * ((float)40.5f) / ((float)100), ((float)(((float)UnityEngine.Screen.height) * ((float)46) / ((float)100))), ((float)(((float)UnityEngine.Screen.width) * ((float)47) / ((float)100))), 233), Aimsens, 0, 250);
+				Aimsens = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect(UnityEngine.Screen.width * 40.5f / 100, UnityEngine.Screen.height * 46f / 100, UnityEngine.Screen.width * 47f / 100, 233), Aimsens, 0, 250);
 			}
 		}
 		if ( (!dead && !EndG) && !Onmenu )
 		{
-			UnityEngine.GUI.Label(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)1) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)1) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)6) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)6) / ((float)100)))), Pausa2D);
-			UnityEngine.GUI.Label(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)25) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)2) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)6) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)6) / ((float)100)))), Gold2D);
+			UnityEngine.GUI.Label(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 1f / 100), (int)(UnityEngine.Screen.height * 1f / 100), (int)(UnityEngine.Screen.width * 6f / 100), (int)(UnityEngine.Screen.width * 6f / 100)), Pausa2D);
+			UnityEngine.GUI.Label(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 25f / 100), (int)(UnityEngine.Screen.height * 2f / 100), (int)(UnityEngine.Screen.width * 6f / 100), (int)(UnityEngine.Screen.width * 6f / 100)), Gold2D);
 			// Gold is static, so other scripts can change it without a reference to this
 			// component.
-			UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(((float)UnityEngine.Screen.width) * ((float)31.5f) / ((float)100))), ((float)(((float)UnityEngine.Screen.height) * ((float)3.6f) / ((float)100))), 100, 50), string.Empty + Oro, font_hd);
+			UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width * 31.5f / 100, UnityEngine.Screen.height * 3.6f / 100, 100, 50), string.Empty + Oro, font_hd);
 			// This invisible button lies on top of the pause icon drawn above it.
-			if ( UnityEngine.GUI.Button(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)1) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)1) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)6) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)6) / ((float)100)))), string.Empty) )
+			if ( UnityEngine.GUI.Button(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 1f / 100), (int)(UnityEngine.Screen.height * 1f / 100), (int)(UnityEngine.Screen.width * 6f / 100), (int)(UnityEngine.Screen.width * 6f / 100)), string.Empty) )
 				Menu();
-			UnityEngine.GUI.Label(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)89) / ((float)100))), ((float)(((float)UnityEngine.Screen.height) * ((float)37.5f) / ((float)100))), 100, 50), string.Empty + FirstAid, font_hd);
+			UnityEngine.GUI.Label(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 89f / 100), UnityEngine.Screen.height * 37.5f / 100, 100, 50), string.Empty + FirstAid, font_hd);
 			if ( M_16_bool )
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)84) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)4) / ((float)100))), 100, 50), string.Empty + clips_m16 + " / " + Balas_m16, font_hd);
-				UnityEngine.GUI.Label(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)78) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)4) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)5) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)4) / ((float)100)))), bala_M_16);
-				UnityEngine.GUI.Label(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)78) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)15) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)18) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)9) / ((float)100)))), GUI_M_16);
+				UnityEngine.GUI.Label(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 84f / 100), (int)(UnityEngine.Screen.height * 4f / 100), 100, 50), string.Empty + clips_m16 + " / " + Balas_m16, font_hd);
+				UnityEngine.GUI.Label(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 78f / 100), (int)(UnityEngine.Screen.height * 4f / 100), (int)(UnityEngine.Screen.width * 5f / 100), (int)(UnityEngine.Screen.width * 4f / 100)), bala_M_16);
+				UnityEngine.GUI.Label(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 78f / 100), (int)(UnityEngine.Screen.height * 15f / 100), (int)(UnityEngine.Screen.width * 18f / 100), (int)(UnityEngine.Screen.width * 9f / 100)), GUI_M_16);
 			}
 			if ( pistol_bool )
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)84) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)4) / ((float)100))), 100, 50), string.Empty + clips_pistola + " / " + Balas_Gun, font_hd);
-				UnityEngine.GUI.Label(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)78) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)4) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)5) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)4) / ((float)100)))), bala_Pistola);
-				UnityEngine.GUI.Label(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)78) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)15) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)18) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)9) / ((float)100)))), GUI_Pistola);
+				UnityEngine.GUI.Label(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 84f / 100), (int)(UnityEngine.Screen.height * 4f / 100), 100, 50), string.Empty + clips_pistola + " / " + Balas_Gun, font_hd);
+				UnityEngine.GUI.Label(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 78f / 100), (int)(UnityEngine.Screen.height * 4f / 100), (int)(UnityEngine.Screen.width * 5f / 100), (int)(UnityEngine.Screen.width * 4f / 100)), bala_Pistola);
+				UnityEngine.GUI.Label(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 78f / 100), (int)(UnityEngine.Screen.height * 15f / 100), (int)(UnityEngine.Screen.width * 18f / 100), (int)(UnityEngine.Screen.width * 9f / 100)), GUI_Pistola);
 			}
 			if ( Shootgun_bool )
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)84) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)4) / ((float)100))), 100, 50), string.Empty + clips_shootgun + " / " + Balas_Shootgun, font_hd);
-				UnityEngine.GUI.Label(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)78) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)4) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)5) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)4) / ((float)100)))), bala_Shotgun);
-				UnityEngine.GUI.Label(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)78) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)15) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)18) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)9) / ((float)100)))), GUI_Shotgun);
+				UnityEngine.GUI.Label(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 84f / 100), (int)(UnityEngine.Screen.height * 4f / 100), 100, 50), string.Empty + clips_shootgun + " / " + Balas_Shootgun, font_hd);
+				UnityEngine.GUI.Label(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 78f / 100), (int)(UnityEngine.Screen.height * 4f / 100), (int)(UnityEngine.Screen.width * 5f / 100), (int)(UnityEngine.Screen.width * 4f / 100)), bala_Shotgun);
+				UnityEngine.GUI.Label(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 78f / 100), (int)(UnityEngine.Screen.height * 15f / 100), (int)(UnityEngine.Screen.width * 18f / 100), (int)(UnityEngine.Screen.width * 9f / 100)), GUI_Shotgun);
 			}
-			UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(((float)UnityEngine.Screen.width) * ((float)17) / ((float)100))), ((float)(((float)UnityEngine.Screen.height) * ((float)3.6f) / ((float)100))), 100, 50), string.Empty + VidaPlayer, font_hd);
-			UnityEngine.GUI.Label(new UnityEngine.Rect(((int)(((float)UnityEngine.Screen.width) * ((float)10) / ((float)100))), ((int)(((float)UnityEngine.Screen.height) * ((float)1) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)7) / ((float)100))), ((int)(((float)UnityEngine.Screen.width) * ((float)7) / ((float)100)))), Cruzroja);
+			UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width * 17f / 100, UnityEngine.Screen.height * 3.6f / 100, 100, 50), string.Empty + VidaPlayer, font_hd);
+			UnityEngine.GUI.Label(new UnityEngine.Rect((int)(UnityEngine.Screen.width * 10f / 100), (int)(UnityEngine.Screen.height * 1f / 100), (int)(UnityEngine.Screen.width * 7f / 100), (int)(UnityEngine.Screen.width * 7f / 100)), Cruzroja);
 		}
 	}
 
