@@ -114,7 +114,7 @@ public class IA_Avanzada : MonoBehaviour
             // Each attack costs the player 14 health. The atacando guard limits this to once per
             // Attack_1 length.
             Manage.VidaPlayer -= 14;
-            Manage.hg();
+            Manage.Sangrar();
             gameObject.GetComponent<Animation>().CrossFade("Attack_1");
             yield return new WaitForSeconds(gameObject.GetComponent<Animation>()["Attack_1"].length);
             atacando = false;

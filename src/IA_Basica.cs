@@ -135,7 +135,7 @@ public class IA_Basica : UnityEngine.MonoBehaviour
 			// Attack_1 clip length, 7 health each time.
 			atacando = true;
 			Manage.VidaPlayer -= 7;
-			Manage.hg();
+			Manage.Sangrar();
 			GetComponent<UnityEngine.Animation>().CrossFade("Attack_1");
 			yield return new UnityEngine.WaitForSeconds(GetComponent<UnityEngine.Animation>()["Attack_1"].length);
 			atacando = false;

@@ -161,8 +161,8 @@ public class IA_Media : MonoBehaviour
             GameObject.Find("SFX_Zombie2").GetComponent<SFX_Zombie_1>().Zattack1();
             atacando = true;
 			Manage.VidaPlayer-= 9;
-			// Manage.hg is called once for each hit that lowers the player's health.
-			Manage.hg();
+			// Manage.Sangrar is called once for each hit that lowers the player's health.
+			Manage.Sangrar();
             GetComponent<Animation>().CrossFade("Attack_1");
 			yield return new WaitForSeconds(GetComponent<Animation>()["Attack_1"].length);
 			atacando=false;

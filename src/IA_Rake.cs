@@ -64,7 +64,7 @@ public class IA_Rake : MonoBehaviour
 			GameObject.Find("SFX_Zombie").GetComponent<SFX_Zombie_1>().Zattack1();
 			atacando=true;
 			Manage.VidaPlayer -= 2;	
-			Manage.hg();
+			Manage.Sangrar();
 			agent.speed = 0;
 			rakeanima.GetComponent<Rake_Ani>().Attackani();
 			yield return new WaitForSeconds(1);

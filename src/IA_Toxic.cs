@@ -102,7 +102,7 @@ public class IA_Toxic : MonoBehaviour
             GetComponent<AudioSource>().Play();
             atacando = true;
             Manage.VidaPlayer = Manage.VidaPlayer - 15;
-            Manage.hg();
+            Manage.Sangrar();
             GetComponent<Animation>().CrossFade("Toxic_Attack");
             yield return new WaitForSeconds(GetComponent<Animation>()["Toxic_Attack"].length);
             atacando = false;

@@ -327,7 +327,7 @@ public class Manage : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Cura()
 	{
-		if ( FirstAid > 0 && VidaPlayer < 100 )
+		if ( FirstAid > 0 && VidaPlayer < maximavida )
 		{
 			VidaPlayer = VidaPlayer + 40;
 			FirstAid = FirstAid - 1;
@@ -543,7 +543,7 @@ public class Manage : UnityEngine.MonoBehaviour
 	/// Static entry point that other scripts can call without a reference to start the blood flash.
 	/// It has an effect only while some Manage instance runs Update.
 	/// </summary>
-	public static void hg()
+	public static void Sangrar()
 	{
 		sangrando = true;
 	}
@@ -556,32 +556,28 @@ public class Manage : UnityEngine.MonoBehaviour
 			Dead();
 		// Health can go over the maximum for one frame, for example after Cura(). 80 + 40 = 120 is
 		// shown for at most that frame, then clamped to 100 here.
-		if ( VidaPlayer > 100 )
+		if ( VidaPlayer > maximavida )
 			VidaPlayer = maximavida;
-		if ( VidaPlayer < 0 )
+		if ( VidaPlayer < minvida )
 			VidaPlayer = minvida;
 		// Clip counts are copied from static fields of the weapon scripts every frame, so the HUD
 		// follows whichever weapon changed them.
 		clips_m16 = M_16.Clips;
 		clips_pistola = Pistola.Clips;
 		clips_shootgun = ShotgunJS.Clips;
+		foreach ( UnityEngine.Touch touch in UnityEngine.Input.touches )
 		{
-			UnityEngine.Touch[] tempArray0 = UnityEngine.Input.touches;
-			for ( int _it385 = 0; _it385 < tempArray0.Length; _it385++ )
+			// Only the Began phase is handled, so a held finger switches weapons or heals once
+			// per tap rather than every frame.
+			if ( touch.phase == UnityEngine.TouchPhase.Began && Flechita.HitTest(touch.position) )
 			{
-				UnityEngine.Touch iTouch = tempArray0[_it385];
-				// Only the Began phase is handled, so a held finger switches weapons or heals once
-				// per tap rather than every frame.
-				if ( iTouch.phase == UnityEngine.TouchPhase.Began && Flechita.HitTest(iTouch.position) )
-				{
-					Armas();
-					UnityEngine.Debug.Log("Flechita");
-				}
-				if ( iTouch.phase == UnityEngine.TouchPhase.Began && Firstaid.HitTest(iTouch.position) )
-				{
-					Cura();
-					UnityEngine.Debug.Log("Flechita");
-				}
+				Armas();
+				UnityEngine.Debug.Log("Flechita");
+			}
+			if ( touch.phase == UnityEngine.TouchPhase.Began && Firstaid.HitTest(touch.position) )
+			{
+				Cura();
+				UnityEngine.Debug.Log("Flechita");
 			}
 		}
 		// The blood overlay ramps up by 0.1 alpha per frame while sangrando is set, and this check
