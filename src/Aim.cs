@@ -22,8 +22,8 @@ public class Aim : MonoBehaviour
     public virtual void Start()
     {
         GunVision = true;
-        Mytransform = ((Transform)((Component)this).GetComponent(typeof(Transform)));
-        EndPhaseR = ((GUITexture)((Component)this).GetComponent(typeof(GUITexture)));
+        Mytransform = GetComponent<Transform>();
+        EndPhaseR = GetComponent<GUITexture>();
         // Only touches inside the EndPhaseRigth texture steer. This replaces the component found
         // just above.
         EndPhaseR = GameObject.Find("EndPhaseRigth").GetComponent<GUITexture>();

@@ -9,7 +9,7 @@ public class Blood_GUI : MonoBehaviour
     public bool sangrando;
     public virtual void Start()
     {
-        gui = ((GUITexture)((Component)this).GetComponent(typeof(GUITexture)));
+        gui = GetComponent<GUITexture>();
         // The overlay is the GUI_Blood object's texture. It starts fully transparent.
         gui = GameObject.Find("GUI_Blood").GetComponent<GUITexture>();
         float valorcolotA = 0;
@@ -17,8 +17,8 @@ public class Blood_GUI : MonoBehaviour
         colorA.a = valorcolotA;
         gui.color = colorA;
         defaultRect = gui.pixelInset;
-        defaultRect.x = defaultRect.x + ((Component)this).transform.position.x * Screen.width;
-        defaultRect.y = defaultRect.y + ((Component)this).transform.position.y * Screen.height;
+        defaultRect.x = defaultRect.x + transform.position.x * Screen.width;
+        defaultRect.y = defaultRect.y + transform.position.y * Screen.height;
         // The overlay is 120% of the screen in each direction, e.g. 1920 px gives 2304.
         int aumentoBloodX = Screen.width + Screen.width * 20 / 100;
         Rect Aumentox = gui.pixelInset;

@@ -12,6 +12,6 @@ public class Bullet_M16 : MonoBehaviour
 
     public virtual void AutoDestruct()
     {
-        UnityEngine.Object.Destroy(((Component)this).gameObject);
+        UnityEngine.Object.Destroy(gameObject);
     }
 }

@@ -64,9 +64,9 @@ public class IA_Toxic : MonoBehaviour
         GetComponent<Animation>()["Toxic_Walk"].time = UnityEngine.Random.Range((float)0, GetComponent<Animation>()["Toxic_Walk"].length);
         GetComponent<Animation>()["Toxic_Run"].speed = (float)1.7f;
         // Transform and agent come from the root, so this script can sit on a child object.
-        myTransform = ((Component)transform.root).gameObject.transform;
+        myTransform = transform.root.gameObject.transform;
         GetComponent<Animation>().CrossFade("Toxic_Idle");
-        agent = ((Component)transform.root).gameObject.GetComponent<NavMeshAgent>();
+        agent = transform.root.gameObject.GetComponent<NavMeshAgent>();
         if ((bool)GameObject.FindWithTag("Player"))
             target = GameObject.FindWithTag("Player").transform;
     }
@@ -115,15 +115,15 @@ public class IA_Toxic : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Dead()
     {
-        ((CapsuleCollider)((Component)this).GetComponent(typeof(CapsuleCollider))).height = (float)0;
-        ((CapsuleCollider)((Component)this).GetComponent(typeof(CapsuleCollider))).radius = (float)0;
+        GetComponent<CapsuleCollider>().height = (float)0;
+        GetComponent<CapsuleCollider>().radius = (float)0;
         Muerto = true;
         GetComponent<AudioSource>().clip = Audead;
         GetComponent<AudioSource>().Play();
         GetComponent<Animation>().CrossFade("Toxic_Dead");
         agent.speed = (float)0;
         yield return new WaitForSeconds((float)5f);
-        UnityEngine.Object.Destroy(((Component)this).gameObject);
+        UnityEngine.Object.Destroy(gameObject);
     }
 
     public virtual void Update()

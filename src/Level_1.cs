@@ -23,7 +23,7 @@ public class Level_1 : MonoBehaviour
         if (other.tag == "Player" && !GameObject.FindWithTag("Enemy"))
             StartCoroutine(LevelComplete());
         else
-            if (other.tag == "Player" && (bool)GameObject.FindWithTag("Enemy"))
+            if (other.tag == "Player" && GameObject.FindWithTag("Enemy"))
                 StartCoroutine(KillEnemies());
     }
 
@@ -36,7 +36,7 @@ public class Level_1 : MonoBehaviour
             if (MisionLvl == 1)
             {
                 finished = true;
-                ((Manage)GameObject.Find("Manager").GetComponent(typeof(Manage))).Savegame();
+                GameObject.Find("Manager").GetComponent<Manage>().Savegame();
                 GetComponent<AudioSource>().clip = SoundComplete;
                 GetComponent<AudioSource>().Play();
                 // Writing key MisionN+1 with value N+1 unlocks the next mission. Savegame runs
@@ -44,51 +44,51 @@ public class Level_1 : MonoBehaviour
                 PlayerPrefs.SetInt("Mision2", 2);
                 // The 7 s wait lets the sound and the full-screen complete skin show before the
                 // lobby loads.
-                yield return new WaitForSeconds((float)7);
+                yield return new WaitForSeconds(7);
                 Application.LoadLevel("Looby");
             }
 
             if (MisionLvl == 2)
             {
                 finished = true;
-                ((Manage)GameObject.Find("Manager").GetComponent(typeof(Manage))).Savegame();
+                GameObject.Find("Manager").GetComponent<Manage>().Savegame();
                 GetComponent<AudioSource>().clip = SoundComplete;
                 GetComponent<AudioSource>().Play();
                 PlayerPrefs.SetInt("Mision3", 3);
-                yield return new WaitForSeconds((float)7);
+                yield return new WaitForSeconds(7);
                 Application.LoadLevel("Looby");
             }
 
             if (MisionLvl == 3)
             {
                 finished = true;
-                ((Manage)GameObject.Find("Manager").GetComponent(typeof(Manage))).Savegame();
+                GameObject.Find("Manager").GetComponent<Manage>().Savegame();
                 GetComponent<AudioSource>().clip = SoundComplete;
                 GetComponent<AudioSource>().Play();
                 PlayerPrefs.SetInt("Mision4", 4);
-                yield return new WaitForSeconds((float)7);
+                yield return new WaitForSeconds(7);
                 Application.LoadLevel("Looby");
             }
 
             if (MisionLvl == 4)
             {
                 finished = true;
-                ((Manage)GameObject.Find("Manager").GetComponent(typeof(Manage))).Savegame();
+                GameObject.Find("Manager").GetComponent<Manage>().Savegame();
                 GetComponent<AudioSource>().clip = SoundComplete;
                 GetComponent<AudioSource>().Play();
                 PlayerPrefs.SetInt("Mision5", 5);
-                yield return new WaitForSeconds((float)7);
+                yield return new WaitForSeconds(7);
                 Application.LoadLevel("Looby");
             }
 
             if (MisionLvl == 5)
             {
                 finished = true;
-                ((Manage)GameObject.Find("Manager").GetComponent(typeof(Manage))).Savegame();
+                GameObject.Find("Manager").GetComponent<Manage>().Savegame();
                 GetComponent<AudioSource>().clip = SoundComplete;
                 GetComponent<AudioSource>().Play();
                 PlayerPrefs.SetInt("Mision6", 6);
-                yield return new WaitForSeconds((float)7);
+                yield return new WaitForSeconds(7);
                 Application.LoadLevel("Looby");
             }
 
@@ -97,11 +97,11 @@ public class Level_1 : MonoBehaviour
                 // The last mission shows the end skin, calls Endgame and waits 30 s. Then it opens
                 // the browser and returns to the lobby.
                 End = true;
-                ((Manage)GameObject.Find("Manager").GetComponent(typeof(Manage))).Savegame();
-                ((Manage)GameObject.Find("Manager").GetComponent(typeof(Manage))).Endgame();
+                GameObject.Find("Manager").GetComponent<Manage>().Savegame();
+                GameObject.Find("Manager").GetComponent<Manage>().Endgame();
                 GetComponent<AudioSource>().clip = Ednsound;
                 GetComponent<AudioSource>().Play();
-                yield return new WaitForSeconds((float)30);
+                yield return new WaitForSeconds(30);
                 Application.OpenURL("https://gamestudio.example/");
                 Application.LoadLevel("Looby");
             }
@@ -111,8 +111,8 @@ public class Level_1 : MonoBehaviour
     public virtual IEnumerator KillEnemies()
     {
         Destruid = true;
-        yield return new WaitForSeconds((float)3);
-        Debug.Log((object)"Destruye los enemigos");
+        yield return new WaitForSeconds(3);
+        Debug.Log("Destruye los enemigos");
         Destruid = false;
     }
 
@@ -125,18 +125,18 @@ public class Level_1 : MonoBehaviour
     public virtual void OnGUI()
     {
         if (Destruid)
-            GUI.Label(new Rect((float)(Screen.width * 35 / 100), (float)(Screen.height * 43 / 100), (float)(Screen.width * 6 / 100), (float)(Screen.width * 6 / 100)), "kill all zombies", Stilo);
+            GUI.Label(new Rect(Screen.width * 35 / 100, Screen.height * 43 / 100, Screen.width * 6 / 100, Screen.width * 6 / 100), "kill all zombies", Stilo);
         if (finished)
         {
             // The skin's box style supplies the full-screen image. The box itself has no text.
             GUI.skin = Complete;
-            GUI.Box(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), string.Empty);
+            GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty);
         }
 
         if (End)
         {
             GUI.skin = EndS;
-            GUI.Box(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), string.Empty);
+            GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty);
         }
     }
 }

@@ -101,7 +101,7 @@ public class Manager : MonoBehaviour
 	{
 		// Keeps the menu object alive across Application.LoadLevel so the loading screen can still
 		// draw; the Continue button on that screen destroys it.
-		UnityEngine.Object.DontDestroyOnLoad(((Component)((Component)this).transform).gameObject);
+		UnityEngine.Object.DontDestroyOnLoad(gameObject);
 		// Each value is loaded only when its key exists, so a first run keeps the Inspector value
 		// (Aimsens keeps 70 from the constructor).
 		if (PlayerPrefs.HasKey("Balas_m16")) Balas_m16 = PlayerPrefs.GetInt("Balas_m16");
@@ -247,8 +247,8 @@ public class Manager : MonoBehaviour
 			// pressed with less than 120 gold. Each first-aid kit costs 120.
 			if (GUI.Button(new Rect((float)(Screen.width * 52 / 100), Screen.height * 24.6f / 100, (float)(Screen.width * 45 / 100), Screen.width * 7.5f / 100), string.Empty) && !MoneyBol) if (Oro >= 120)
 			{
-				((Component)this).GetComponent<AudioSource>().clip = buysound;
-				((Component)this).GetComponent<AudioSource>().Play();
+				GetComponent<AudioSource>().clip = buysound;
+				GetComponent<AudioSource>().Play();
 				FirstAid++;
 				Oro -= 120;
 				// The item count and the gold are written together so the saved values stay
@@ -260,8 +260,8 @@ public class Manager : MonoBehaviour
 			// Pistol ammo costs 50 gold per 200 rounds.
 			if (GUI.Button(new Rect((float)(Screen.width * 52 / 100), Screen.height * 36.5f / 100, (float)(Screen.width * 45 / 100), Screen.width * 7.5f / 100), string.Empty) && !MoneyBol) if (Oro >= 50)
 			{
-				((Component)this).GetComponent<AudioSource>().clip = buysound;
-				((Component)this).GetComponent<AudioSource>().Play();
+				GetComponent<AudioSource>().clip = buysound;
+				GetComponent<AudioSource>().Play();
 				Balas_Gun += 200;
 				Oro -= 50;
 				PlayerPrefs.SetInt("Balas_Gun", Balas_Gun);
@@ -272,8 +272,8 @@ public class Manager : MonoBehaviour
 			// nothing, not even the notice.
 			if (GUI.Button(new Rect((float)(Screen.width * 52 / 100), Screen.height * 48.3f / 100, (float)(Screen.width * 45 / 100), Screen.width * 7.5f / 100), string.Empty) && !MoneyBol && !Buy_M16) if (Oro >= 1500)
 			{
-				((Component)this).GetComponent<AudioSource>().clip = buysound;
-				((Component)this).GetComponent<AudioSource>().Play();
+				GetComponent<AudioSource>().clip = buysound;
+				GetComponent<AudioSource>().Play();
 				Buy_M16 = true;
 				Oro -= 1500;
 				Guns = 1;
@@ -285,8 +285,8 @@ public class Manager : MonoBehaviour
 			// owned.
 			if (GUI.Button(new Rect((float)(Screen.width * 52 / 100), (float)(Screen.height * 60 / 100), (float)(Screen.width * 45 / 100), Screen.width * 7.5f / 100), string.Empty) && !MoneyBol) if (Oro >= 100)
 			{
-				((Component)this).GetComponent<AudioSource>().clip = buysound;
-				((Component)this).GetComponent<AudioSource>().Play();
+				GetComponent<AudioSource>().clip = buysound;
+				GetComponent<AudioSource>().Play();
 				Balas_m16 += 200;
 				Oro -= 100;
 				PlayerPrefs.SetInt("Balas_m16", Balas_m16);
@@ -296,8 +296,8 @@ public class Manager : MonoBehaviour
 			// The shotgun is a one-time purchase for 3000 gold and is guarded by Buy_Shotgun.
 			if (GUI.Button(new Rect((float)(Screen.width * 52 / 100), (float)(Screen.height * 72 / 100), (float)(Screen.width * 45 / 100), Screen.width * 7.5f / 100), string.Empty) && !MoneyBol && !Buy_Shotgun) if (Oro >= 3000)
 			{
-				((Component)this).GetComponent<AudioSource>().clip = buysound;
-				((Component)this).GetComponent<AudioSource>().Play();
+				GetComponent<AudioSource>().clip = buysound;
+				GetComponent<AudioSource>().Play();
 				Buy_Shotgun = true;
 				Oro -= 3000;
 				Guns2 = 1;
@@ -308,8 +308,8 @@ public class Manager : MonoBehaviour
 			// Shotgun ammo costs 150 gold per 100 rounds.
 			if (GUI.Button(new Rect((float)(Screen.width * 52 / 100), (float)(Screen.height * 84 / 100), (float)(Screen.width * 45 / 100), Screen.width * 7.5f / 100), string.Empty) && !MoneyBol) if (Oro >= 150)
 			{
-				((Component)this).GetComponent<AudioSource>().clip = buysound;
-				((Component)this).GetComponent<AudioSource>().Play();
+				GetComponent<AudioSource>().clip = buysound;
+				GetComponent<AudioSource>().Play();
 				Balas_Shootgun += 100;
 				Oro -= 150;
 				PlayerPrefs.SetInt("Balas_Shootgun", Balas_Shootgun);
@@ -413,7 +413,7 @@ public class Manager : MonoBehaviour
 			GUI.Box(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), string.Empty);
 			// Continue appears only once an object tagged Player exists, which means the new level
 			// is present, and while starrutine is on. Pressing it destroys the menu.
-			if ((bool)GameObject.FindWithTag("Player") && starrutine == a && GUI.Button(new Rect(Screen.width * 41.5f / 100, (float)(Screen.height * 71 / 100), (float)(Screen.width * 17 / 100), (float)(Screen.height * 8 / 100)), conti)) UnityEngine.Object.Destroy(((Component)this).gameObject);
+			if ((bool)GameObject.FindWithTag("Player") && starrutine == a && GUI.Button(new Rect(Screen.width * 41.5f / 100, (float)(Screen.height * 71 / 100), (float)(Screen.width * 17 / 100), (float)(Screen.height * 8 / 100)), conti)) UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 

@@ -17,9 +17,9 @@ public class Opern_Corredor : MonoBehaviour
 		// differ in spelling, and each must match its animation.
 		if (other.tag == "Player" || other.tag == "OpenDoors")
 		{
-			((Component)this).GetComponent<AudioSource>().clip = Open_Door;
-			((Component)this).GetComponent<AudioSource>().Play();
-			((Component)((Component)this).transform.root).gameObject.GetComponent<Animation>().CrossFade("Dorr_Corredo_Open");
+			GetComponent<AudioSource>().clip = Open_Door;
+			GetComponent<AudioSource>().Play();
+			transform.root.gameObject.GetComponent<Animation>().CrossFade("Dorr_Corredo_Open");
 		}
 	}
 
@@ -27,9 +27,9 @@ public class Opern_Corredor : MonoBehaviour
 	{
 		if (other.tag == "Player" || other.tag == "OpenDoors")
 		{
-			((Component)this).GetComponent<AudioSource>().clip = Close_Door;
-			((Component)this).GetComponent<AudioSource>().Play();
-			((Component)((Component)this).transform.root).gameObject.GetComponent<Animation>().CrossFade("Dorr_Corredor_Close");
+			GetComponent<AudioSource>().clip = Close_Door;
+			GetComponent<AudioSource>().Play();
+			transform.root.gameObject.GetComponent<Animation>().CrossFade("Dorr_Corredor_Close");
 		}
 	}
 }

@@ -17,18 +17,18 @@ public class Opern_Door_L : MonoBehaviour
 	{
 		if (other.tag == "Player" || other.tag == "OpenDoors")
 		{
-			((AudioSource)GetComponent(typeof(AudioSource))).clip = Open_Door;
-			((AudioSource)GetComponent(typeof(AudioSource))).Play();
-			((Animation)((Component)transform.root).gameObject.GetComponent(typeof(Animation))).Play("Dorr_1_L_open");
+			GetComponent<AudioSource>().clip = Open_Door;
+			GetComponent<AudioSource>().Play();
+			transform.root.gameObject.GetComponent<Animation>().Play("Dorr_1_L_open");
 		}
 	}
 	public virtual void OnTriggerExit(Collider other)
 	{
 		if (other.tag == "Player" || other.tag == "OpenDoors")
 		{
-			((AudioSource)GetComponent(typeof(AudioSource))).clip = Close_Door;
-			((AudioSource)GetComponent(typeof(AudioSource))).Play();
-			((Animation)((Component)transform.root).gameObject.GetComponent(typeof(Animation))).Play("Door_1_L_Close");
+			GetComponent<AudioSource>().clip = Close_Door;
+			GetComponent<AudioSource>().Play();
+			transform.root.gameObject.GetComponent<Animation>().Play("Door_1_L_Close");
 		}
 	}
 	public virtual void Main()

@@ -146,7 +146,7 @@ public class Pistola : MonoBehaviour
 		{
 			if (m_LastFrameShot == Time.frameCount)
 			{
-				((Component)muzzleFlash).transform.localRotation = Quaternion.AngleAxis(UnityEngine.Random.value * 360, Vector3.down);
+				muzzleFlash.transform.localRotation = Quaternion.AngleAxis(UnityEngine.Random.value * 360, Vector3.down);
 				muzzleFlash.enabled = true;
 			}
 			if (m_LastFrameShot != Time.frameCount)
@@ -158,7 +158,7 @@ public class Pistola : MonoBehaviour
 		{
 			if (m_LastFrameShot == Time.frameCount)
 			{
-				((Component)muzzleFlashV).transform.localRotation = Quaternion.AngleAxis(UnityEngine.Random.value * 360, Vector3.down);
+				muzzleFlashV.transform.localRotation = Quaternion.AngleAxis(UnityEngine.Random.value * 360, Vector3.down);
 				muzzleFlashV.enabled = true;
 			}
 			if (m_LastFrameShot != Time.frameCount)
@@ -236,8 +236,8 @@ public class Pistola : MonoBehaviour
 	public virtual IEnumerator StopFire()
 	{
 		// The wait equals the shoot clip length, so the button dims once the animation finishes.
-		yield return new WaitForSeconds(((Component)this).GetComponent<Animation>()["Shoot"].length);
-		((Component)this).GetComponent<Animation>()["Shoot"].wrapMode = WrapMode.Once;
+		yield return new WaitForSeconds(GetComponent<Animation>()["Shoot"].length);
+		GetComponent<Animation>()["Shoot"].wrapMode = WrapMode.Once;
 		Color fireColor = Fire.color;
 		fireColor.a = 0.3f;
 		Fire.color = fireColor;

@@ -263,7 +263,7 @@ public class ShotgunJS : MonoBehaviour
 		{
 			if ( this.m_LastFrameShot == UnityEngine.Time.frameCount )
 			{
-				((Component) this.muzzleFlash).transform.localRotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * 360, UnityEngine.Vector3.down);
+				this.muzzleFlash.transform.localRotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * 360, UnityEngine.Vector3.down);
 				this.muzzleFlash.enabled = true;
 			}
 			if ( this.m_LastFrameShot != UnityEngine.Time.frameCount )
@@ -275,7 +275,7 @@ public class ShotgunJS : MonoBehaviour
 		{
 			if ( this.m_LastFrameShot == UnityEngine.Time.frameCount )
 			{
-				((Component) this.muzzleFlashV).transform.localRotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * 360, UnityEngine.Vector3.down);
+				this.muzzleFlashV.transform.localRotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * 360, UnityEngine.Vector3.down);
 				this.muzzleFlashV.enabled = true;
 			}
 			if ( this.m_LastFrameShot != UnityEngine.Time.frameCount )

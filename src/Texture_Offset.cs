@@ -14,7 +14,7 @@ public class Texture_Offset : MonoBehaviour
 		// 25 seconds; wrapping makes the texture repeat.
 		float offsetX = Time.time * scrollSpeedX;
 		float offsetY = Time.time * scrollSpeedY;
-		((Renderer)GetComponent(typeof(Renderer))).material.SetTextureOffset("_MainTex", new Vector2(offsetX, offsetY));
+		GetComponent<Renderer>().material.SetTextureOffset("_MainTex", new Vector2(offsetX, offsetY));
 	}
 	public virtual void Main()
 	{

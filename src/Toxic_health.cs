@@ -17,16 +17,16 @@ public class Toxic_health : MonoBehaviour
     /// </summary>
     public virtual void Damage(int dmg)
     {
-        StartCoroutine(((IA_Toxic)((Component)this).GetComponent(typeof(IA_Toxic))).ShootOne());
+        StartCoroutine(GetComponent<IA_Toxic>().ShootOne());
         health = health - dmg;
-        Debug.Log((object)health);
+        Debug.Log(health);
     }
 
     public virtual void ShootgunDMG(int dmg)
     {
-        StartCoroutine(((IA_Toxic)((Component)this).GetComponent(typeof(IA_Toxic))).ShootOne());
+        StartCoroutine(GetComponent<IA_Toxic>().ShootOne());
         health = health - dmg;
-        Debug.Log((object)health);
+        Debug.Log(health);
     }
 
     /// <summary>
@@ -34,7 +34,7 @@ public class Toxic_health : MonoBehaviour
     /// </summary>
     public virtual void Dead1()
     {
-        StartCoroutine(((IA_Toxic)((Component)this).GetComponent(typeof(IA_Toxic))).Dead());
+        StartCoroutine(GetComponent<IA_Toxic>().Dead());
         Manage.Oro = Manage.Oro + 50;
     }
 
