@@ -70,22 +70,22 @@ public class IA_Avanzada : MonoBehaviour
             Caminando = true;
             Getshoot = true;
             acostado = true;
-            ((SFX_Zombie_1)(object)UnityEngine.GameObject.Find("SFX_Zombie3").GetComponent(typeof(SFX_Zombie_1))).Zdead1();
+            UnityEngine.GameObject.Find("SFX_Zombie3").GetComponent<SFX_Zombie_1>().Zdead1();
             gameObject.GetComponent<Animation>().CrossFade("Getting_Hypershot");
-            ((CapsuleCollider)(object)gameObject.GetComponent(typeof(CapsuleCollider))).height = 0.3f;
-            Vector3 centroAcostado = ((CapsuleCollider)(object)gameObject.GetComponent(typeof(CapsuleCollider))).center;
+            gameObject.GetComponent<CapsuleCollider>().height = 0.3f;
+            Vector3 centroAcostado = gameObject.GetComponent<CapsuleCollider>().center;
             centroAcostado.y = 0.3f;
-            ((CapsuleCollider)(object)gameObject.GetComponent(typeof(CapsuleCollider))).center = centroAcostado;
+            gameObject.GetComponent<CapsuleCollider>().center = centroAcostado;
             agent.speed = 0;
             yield return new WaitForSeconds(gameObject.GetComponent<Animation>()["Getting_Hypershot"].length);
             // If the zombie died during the knockdown, it skips the stand-up clip.
             if (!Muerto)
                 gameObject.GetComponent<Animation>().CrossFade("Stan_Up_front_back");
             yield return new WaitForSeconds(gameObject.GetComponent<Animation>()["Stan_Up_front_back"].length);
-            ((CapsuleCollider)(object)gameObject.GetComponent(typeof(CapsuleCollider))).height = 1.17f;
-            Vector3 centroDePie = ((CapsuleCollider)(object)gameObject.GetComponent(typeof(CapsuleCollider))).center;
+            gameObject.GetComponent<CapsuleCollider>().height = 1.17f;
+            Vector3 centroDePie = gameObject.GetComponent<CapsuleCollider>().center;
             centroDePie.y = 0.75f;
-            ((CapsuleCollider)(object)gameObject.GetComponent(typeof(CapsuleCollider))).center = centroDePie;
+            gameObject.GetComponent<CapsuleCollider>().center = centroDePie;
             acostado = false;
             Getshoot = false;
             Caminando = false;
@@ -97,8 +97,8 @@ public class IA_Avanzada : MonoBehaviour
         if (!Muerto)
         {
             Muerto = true;
-            ((CapsuleCollider)(object)gameObject.GetComponent(typeof(CapsuleCollider))).height = 0;
-            ((CapsuleCollider)(object)gameObject.GetComponent(typeof(CapsuleCollider))).radius = 0;
+            gameObject.GetComponent<CapsuleCollider>().height = 0;
+            gameObject.GetComponent<CapsuleCollider>().radius = 0;
             agent.speed = 0;
             yield return new WaitForSeconds(5f);
             UnityEngine.Object.Destroy(gameObject);
@@ -109,7 +109,7 @@ public class IA_Avanzada : MonoBehaviour
     {
         if (!atacando)
         {
-            ((SFX_Zombie_1)(object)UnityEngine.GameObject.Find("SFX_Zombie3").GetComponent(typeof(SFX_Zombie_1))).Zattack1();
+            UnityEngine.GameObject.Find("SFX_Zombie3").GetComponent<SFX_Zombie_1>().Zattack1();
             atacando = true;
             // Each attack costs the player 14 health. The atacando guard limits this to once per
             // Attack_1 length.
@@ -124,9 +124,9 @@ public class IA_Avanzada : MonoBehaviour
     public virtual IEnumerator Dead()
     {
         Muerto = true;
-        ((CapsuleCollider)(object)gameObject.GetComponent(typeof(CapsuleCollider))).height = 0;
-        ((CapsuleCollider)(object)gameObject.GetComponent(typeof(CapsuleCollider))).radius = 0;
-        ((SFX_Zombie_1)(object)UnityEngine.GameObject.Find("SFX_Zombie3").GetComponent(typeof(SFX_Zombie_1))).Zdead1();
+        gameObject.GetComponent<CapsuleCollider>().height = 0;
+        gameObject.GetComponent<CapsuleCollider>().radius = 0;
+        UnityEngine.GameObject.Find("SFX_Zombie3").GetComponent<SFX_Zombie_1>().Zdead1();
         gameObject.GetComponent<Animation>().CrossFade("Dead_1_Falling_front");
         agent.speed = 0;
         yield return new WaitForSeconds(5f);

@@ -102,7 +102,7 @@ public class IA_Basica : UnityEngine.MonoBehaviour
 		{
 			Caminando = true;
 			Getshoot = true;
-			((SFX_Zombie_1)UnityEngine.GameObject.Find("SFX_Zombie").GetComponent(typeof(SFX_Zombie_1))).Zdead1();
+			UnityEngine.GameObject.Find("SFX_Zombie").GetComponent<SFX_Zombie_1>().Zdead1();
 			GetComponent<UnityEngine.Animation>().CrossFade("Getting_Hypershot");
 			agent.speed = ((float)(0));
 			yield return new UnityEngine.WaitForSeconds(GetComponent<UnityEngine.Animation>()["Getting_Hypershot"].length);
@@ -118,8 +118,8 @@ public class IA_Basica : UnityEngine.MonoBehaviour
 			// Muerto is set before the wait, so later hits and a second death call are ignored
 			// during the 5 seconds.
 			Muerto = true;
-			((UnityEngine.CapsuleCollider)GetComponent(typeof(UnityEngine.CapsuleCollider))).height = ((float)(0));
-			((UnityEngine.CapsuleCollider)GetComponent(typeof(UnityEngine.CapsuleCollider))).radius = ((float)(0));
+			GetComponent<UnityEngine.CapsuleCollider>().height = 0;
+			GetComponent<UnityEngine.CapsuleCollider>().radius = 0;
 			agent.speed = ((float)(0));
 			yield return new UnityEngine.WaitForSeconds(((float)(5)));
 			UnityEngine.Object.Destroy(gameObject);
@@ -130,7 +130,7 @@ public class IA_Basica : UnityEngine.MonoBehaviour
 	{
 		if (!atacando)
 		{
-			((SFX_Zombie_1)UnityEngine.GameObject.Find("SFX_Zombie").GetComponent(typeof(SFX_Zombie_1))).Zattack1();
+			UnityEngine.GameObject.Find("SFX_Zombie").GetComponent<SFX_Zombie_1>().Zattack1();
 			// The flag keeps the attack from restarting every frame; damage is applied once per
 			// Attack_1 clip length, 7 health each time.
 			atacando = true;
@@ -149,9 +149,9 @@ public class IA_Basica : UnityEngine.MonoBehaviour
 	public virtual System.Collections.IEnumerator Dead()
 	{
 		Muerto = true;
-		((SFX_Zombie_1)UnityEngine.GameObject.Find("SFX_Zombie").GetComponent(typeof(SFX_Zombie_1))).Zdead1();
-		((UnityEngine.CapsuleCollider)GetComponent(typeof(UnityEngine.CapsuleCollider))).height = ((float)(0));
-		((UnityEngine.CapsuleCollider)GetComponent(typeof(UnityEngine.CapsuleCollider))).radius = ((float)(0));
+		UnityEngine.GameObject.Find("SFX_Zombie").GetComponent<SFX_Zombie_1>().Zdead1();
+		GetComponent<UnityEngine.CapsuleCollider>().height = 0;
+		GetComponent<UnityEngine.CapsuleCollider>().radius = 0;
 		GetComponent<UnityEngine.Animation>().CrossFade("Dead_1_Falling_front");
 		agent.speed = ((float)(0));
 		yield return new UnityEngine.WaitForSeconds(((float)(5)));

@@ -7,7 +7,7 @@ public class Toxic_head : MonoBehaviour
 
     public virtual void Start()
     {
-        Zombie = ((Component)transform.root).gameObject;
+        Zombie = transform.root.gameObject;
     }
 
     /// <summary>
@@ -15,7 +15,7 @@ public class Toxic_head : MonoBehaviour
     /// </summary>
     public virtual void Damage(int dmgHead)
     {
-        ((Toxic_health)Zombie.GetComponent(typeof(Toxic_health))).health = ((Toxic_health)Zombie.GetComponent(typeof(Toxic_health))).health - dmgHead;
+        Zombie.GetComponent<Toxic_health>().health = Zombie.GetComponent<Toxic_health>().health - dmgHead;
         Debug.Log((object)dmgHead);
     }
 }
