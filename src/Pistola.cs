@@ -132,11 +132,9 @@ public class Pistola : MonoBehaviour
 			(GetComponent<Animation>() as Animation).Play("Shoot");
 			// Alpha above 1 highlights the fire button while shooting. StopFire sets it back to
 			// 0.3.
-			float x = 1.2f;
-			Color tempResult;
-			tempResult = Fire.color;
-			tempResult.a = x;
-			Fire.color = tempResult;
+			Color fireColor = Fire.color;
+			fireColor.a = 1.2f;
+			Fire.color = fireColor;
 		}
 	}
 	
@@ -380,19 +378,14 @@ public class Pistola : MonoBehaviour
 	{
 		Debug.DrawRay(Pivote.position, Pivote.forward * DistShoot, Color.yellow);
 		Bullets = Manage.Balas_Gun;
-		Touch touchZone;
-		int index = 0;
-		Touch[] touches = Input.touches;
-		int count = touches.Length;
 		// Each touch is tested against every button, so multi-touch can fire, walk and aim in the
 		// same frame.
-		while (index < count) {
-			touchZone = touches[index];
-			if (touchZone.phase == TouchPhase.Began && AimButton.HitTest(touchZone.position))
+		foreach (Touch touch in Input.touches) {
+			if (touch.phase == TouchPhase.Began && AimButton.HitTest(touch.position))
 			{
 				Vision();
 			}
-			if (touchZone.phase == TouchPhase.Began && Fire.HitTest(touchZone.position))
+			if (touch.phase == TouchPhase.Began && Fire.HitTest(touch.position))
 			{
 				if (!recargando)
 				{
@@ -415,13 +408,13 @@ public class Pistola : MonoBehaviour
 			else
 			{
 				// Firing state is cleared only when a touch ends on the right half of the screen.
-				if (touchZone.phase == TouchPhase.Ended && EndPhaseR.HitTest(touchZone.position))
+				if (touch.phase == TouchPhase.Ended && EndPhaseR.HitTest(touch.position))
 				{
 					StartCoroutine(StopFire());
 					machineoff = true;
 				}
 			}
-			if (touchZone.phase == TouchPhase.Moved && Joy.HitTest(touchZone.position) && !disparando)
+			if (touch.phase == TouchPhase.Moved && Joy.HitTest(touch.position) && !disparando)
 			{
 				if (!(GetComponent<Animation>() as Animation).IsPlaying("Shoot") && !recargando)
 				{
@@ -432,16 +425,15 @@ public class Pistola : MonoBehaviour
 			else
 			{
 				// A cancelled touch stops the walk animation wherever it was.
-				if ((touchZone.phase == TouchPhase.Ended && Endphase.HitTest(touchZone.position)) || touchZone.phase == TouchPhase.Canceled)
+				if ((touch.phase == TouchPhase.Ended && Endphase.HitTest(touch.position)) || touch.phase == TouchPhase.Canceled)
 				{
 					GetComponent<Animation>()["Gun_Walk"].speed = 0;
 				}
 			}
-			if (touchZone.phase == TouchPhase.Began && ReloadButt.HitTest(touchZone.position))
+			if (touch.phase == TouchPhase.Began && ReloadButt.HitTest(touch.position))
 			{
 				StartCoroutine(ReloadGun());
 			}
-			index += 1;
 		}
 	}
 	
