@@ -128,7 +128,6 @@ public class IA_Toxic : MonoBehaviour
 
     public virtual void Update()
     {
-        bool activo = true;
         if (!Descanzo)
             StartCoroutine(FaseUno());
         if ((bool)target)
@@ -148,7 +147,7 @@ public class IA_Toxic : MonoBehaviour
 
             // Walk at 0.8 in phase one and run at 3.4 in phase two. Neither runs while flinching
             // or dead.
-            if (fase1 == activo && !Getshoot)
+            if (fase1 && !Getshoot)
             {
                 if (!(distance <= (float)1.5f) && !Muerto)
                 {
@@ -158,7 +157,7 @@ public class IA_Toxic : MonoBehaviour
                 }
             }
             else{
-                if (fase2 == activo && !Getshoot)
+                if (fase2 && !Getshoot)
                 {
                     if (!(distance <= (float)1.5f) && !Muerto)
                     {

@@ -152,8 +152,6 @@ public class Manager : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		// Compared against starrutine on the loading screen.
-		bool a = true;
 		if (IntroOn)
 		{
 			GUI.skin = Intro;
@@ -413,7 +411,7 @@ public class Manager : MonoBehaviour
 			GUI.Box(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), string.Empty);
 			// Continue appears only once an object tagged Player exists, which means the new level
 			// is present, and while starrutine is on. Pressing it destroys the menu.
-			if ((bool)GameObject.FindWithTag("Player") && starrutine == a && GUI.Button(new Rect(Screen.width * 41.5f / 100, (float)(Screen.height * 71 / 100), (float)(Screen.width * 17 / 100), (float)(Screen.height * 8 / 100)), conti)) UnityEngine.Object.Destroy(gameObject);
+			if (GameObject.FindWithTag("Player") && starrutine && GUI.Button(new Rect(Screen.width * 41.5f / 100, (float)(Screen.height * 71 / 100), (float)(Screen.width * 17 / 100), (float)(Screen.height * 8 / 100)), conti)) UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 
@@ -424,32 +422,24 @@ public class Manager : MonoBehaviour
 		if (Input.GetKey("escape")) ExitOn = true;
 		if (MoneyBol)
 		{
-			int i = 0;
-			Touch[]	touches = Input.touches;
-			int a = touches.Length;
-			while (i < a)
+			foreach (Touch touch in Input.touches)
 			{
 				// Any new touch dismisses the "not enough gold" notice.
-				if (touches[i].phase == TouchPhase.Began) MoneyBol = false;
-				i++;
+				if (touch.phase == TouchPhase.Began) MoneyBol = false;
 			}
 		}
 		if (OnTouch)
 		{
-			int i = 0;
-			Touch[] touches = Input.touches;
-			int a = touches.Length;
-			while (i < a)
+			foreach (Touch touch in Input.touches)
 			{
 				// A touch counts only while the blinking text is visible; touches during its off
 				// phase are ignored.
-				if (touches[i].phase == TouchPhase.Began)
+				if (touch.phase == TouchPhase.Began)
 				{
 					LobbyOn = true;
 					StartOn = false;
 					OnTouch = false;
 				}
-				i++;
 			}
 		}
 	}
