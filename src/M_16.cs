@@ -286,7 +286,7 @@ public class M_16 : MonoBehaviour
 	//Recarga las balas
 	public virtual IEnumerator  ReloadGun ()
 	{
-		if (Bullets > 33 && Clips < 33) {
+		if (Bullets > ClipsMaximos && Clips < ClipsMaximos) {
 			recargando = true;
 			// Bullets holds the reserve read in Update, so ClipsLeft is the number of rounds
 			// needed to fill the magazine.
@@ -298,7 +298,7 @@ public class M_16 : MonoBehaviour
 			yield return new WaitForSeconds(1.5f);
 			recargando = false;
 		}
-		if (Bullets <= 33 && Bullets > 0 && Clips < 33) {
+		if (Bullets <= ClipsMaximos && Bullets > 0 && Clips < ClipsMaximos) {
 			recargando = true;
 			ClipsLeft = ClipsMaximos - Clips;
 			GetComponent<Animation>().Play("Reload");

@@ -345,7 +345,7 @@ public class ShotgunJS : MonoBehaviour
 		// Two reload paths split on the shared reserve (Bullets mirrors Manage.Balas_Shootgun each
 		// Update): above 8 in reserve the tube is topped up to ClipsMaximos unconditionally, since
 		// the reserve can cover any gap of at most 8.
-		if ( this.Bullets > 8 && ShotgunJS.Clips < 8 )
+		if ( this.Bullets > this.ClipsMaximos && ShotgunJS.Clips < this.ClipsMaximos )
 		{
 			this.GetComponent<Animation>()["Reload_Shotgun"].wrapMode = UnityEngine.WrapMode.PingPong;
 			this.recargando = true;
@@ -366,7 +366,7 @@ public class ShotgunJS : MonoBehaviour
 			this.recargando = false;
 			((Animation)this.GetComponent<Animation>()).CrossFade("Reload");
 		}
-		if ( this.Bullets <= 8 && this.Bullets > 0 && ShotgunJS.Clips < 8 )
+		if ( this.Bullets <= this.ClipsMaximos && this.Bullets > 0 && ShotgunJS.Clips < this.ClipsMaximos )
 		{
 			this.recargando = true;
 			((AudioSource)this.GetComponent<AudioSource>()).clip = this.ReloadClip;
